@@ -33,7 +33,7 @@ public sealed class AboutDialog2 : Form
     {
         // On every activation this sets the flag, re-activates the form and processes pending
         // window messages.
-        DisplayDefaults.di = true;
+        DisplayDefaults.SplashDone = true;
         this.Activate();
         Application.DoEvents(); // This keeps message-pump active
     }

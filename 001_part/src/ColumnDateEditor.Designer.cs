@@ -49,10 +49,10 @@ public sealed class ColumnDateEditor : UserControl, IValueEditor
 		{
 			this.dtpFrom.Format = DateTimePickerFormat.Short;
 			this.dtpTo.Format = DateTimePickerFormat.Short;
-			this.dtpFrom.MinDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).MinValue);
-			this.dtpFrom.MaxDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).MaxValue);
-			this.dtpTo.MinDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).MinValue);
-			this.dtpTo.MaxDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).MaxValue);
+			this.dtpFrom.MinDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Minimum);
+			this.dtpFrom.MaxDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Maximum);
+			this.dtpTo.MinDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Minimum);
+			this.dtpTo.MaxDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Maximum);
 			this.dtpFrom.Text = DateTime.Now.AddDays(-100.0).ToString();
 			this.dtpTo.Text = DateTime.Now.AddDays(100.0).ToString();
 		}
@@ -95,8 +95,8 @@ public sealed class ColumnDateEditor : UserControl, IValueEditor
 					oColumnValue = (object)Convert.ToDateTime(oColumnValue).TimeOfDay;
 				return oColumnValue;
 			}
-			object obj1 = (object)SqlHelpers.GetColumnRange(this.CurColumn).MaxValue;
-			object obj2 = (object)SqlHelpers.GetColumnRange(this.CurColumn).MinValue;
+			object obj1 = (object)SqlHelpers.GetColumnRange(this.CurColumn).Maximum;
+			object obj2 = (object)SqlHelpers.GetColumnRange(this.CurColumn).Minimum;
 			if (this.CurColumn.DataType.SqlDataType == SqlDataType.Time)
 			{
 				obj1 = (object)obj1.ToString();

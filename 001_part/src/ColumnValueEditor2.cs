@@ -78,9 +78,9 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
     public ColumnValueEditor2(Column column)
     {
         InitializeComponent();
-        this.tableInfoButton.no(ResourceStrings.aek(902668033));
-        this.segmentInfoButton.no(ResourceStrings.aek(902666399));
-        this.listInfoButton.no(ResourceStrings.aek(902666421));
+        this.tableInfoButton.SetToolTip(ResourceStrings.aek(902668033));
+        this.segmentInfoButton.SetToolTip(ResourceStrings.aek(902666399));
+        this.listInfoButton.SetToolTip(ResourceStrings.aek(902666421));
         this.column = column;
         // The designer sets a minimum of -1000000000; resetting it to zero rules out negative
         // lengths.
@@ -100,8 +100,8 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
                 break;
             case SqlDataType.NText:
             case SqlDataType.Text:
-                this.minLengthUpDown.Maximum = Convert.ToDecimal(SqlHelpers.GetColumnRange(this.column).tf);
-                this.maxLengthUpDown.Maximum = Convert.ToDecimal(SqlHelpers.GetColumnRange(this.column).tf);
+                this.minLengthUpDown.Maximum = Convert.ToDecimal(SqlHelpers.GetColumnRange(this.column).Maximum);
+                this.maxLengthUpDown.Maximum = Convert.ToDecimal(SqlHelpers.GetColumnRange(this.column).Maximum);
                 this.headerLabel.Text = this.column.Name + ResourceStrings.aek(902666297) + this.column.DataType.SqlDataType.ToString();
                 break;
             case SqlDataType.NVarCharMax:
@@ -286,19 +286,19 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
         this.lettersExtraCheckBox.Text = ResourceStrings.aek(902667793);
         this.lettersExtraCheckBox.UseVisualStyleBackColor = true;
         // tableInfoButton
-        this.tableInfoButton.no(resources.GetString(ResourceStrings.aek(902667778)));
+        this.tableInfoButton.SetToolTip(resources.GetString(ResourceStrings.aek(902667778)));
         this.tableInfoButton.Location = new Point(264, 249);
         this.tableInfoButton.Name = ResourceStrings.aek(902667822);
         this.tableInfoButton.Size = new Size(16, 16);
         this.tableInfoButton.TabIndex = 197;
         // segmentInfoButton
-        this.segmentInfoButton.no(resources.GetString(ResourceStrings.aek(902667857)));
+        this.segmentInfoButton.SetToolTip(resources.GetString(ResourceStrings.aek(902667857)));
         this.segmentInfoButton.Location = new Point(264, 183);
         this.segmentInfoButton.Name = ResourceStrings.aek(902667900);
         this.segmentInfoButton.Size = new Size(16, 16);
         this.segmentInfoButton.TabIndex = 196;
         // listInfoButton
-        this.listInfoButton.no(resources.GetString(ResourceStrings.aek(902667886)));
+        this.listInfoButton.SetToolTip(resources.GetString(ResourceStrings.aek(902667886)));
         this.listInfoButton.Location = new Point(266, 319);
         this.listInfoButton.Name = ResourceStrings.aek(902668169);
         this.listInfoButton.Size = new Size(16, 16);
@@ -439,7 +439,7 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
                     return value;
                 case SqlDataType.NText:
                 case SqlDataType.Text:
-                    if (value.ToString().Length > Convert.ToInt32(SqlHelpers.GetColumnRange(this.CurColumn).tf))
+                    if (value.ToString().Length > Convert.ToInt32(SqlHelpers.GetColumnRange(this.CurColumn).Maximum))
                     {
                         throw new Exception(ResourceStrings.aek(902666686) + value.ToString().Length + ResourceStrings.aek(902666717));
                     }
@@ -449,7 +449,7 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
                     // Max types measure size as ASCII bytes, one byte per character, with
                     // non-ASCII characters encoded as '?'.
                     byte[] bytes = this.ToAsciiBytes(value.ToString());
-                    if (Convert.ToInt64(bytes.Length) > Convert.ToInt64(SqlHelpers.GetColumnRange(this.CurColumn).tf))
+                    if (Convert.ToInt64(bytes.Length) > Convert.ToInt64(SqlHelpers.GetColumnRange(this.CurColumn).Maximum))
                     {
                         throw new Exception(ResourceStrings.aek(902666690) + bytes.Length + ResourceStrings.aek(902666728));
                     }

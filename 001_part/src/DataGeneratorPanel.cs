@@ -51,7 +51,7 @@ public sealed class DataGeneratorPanel : System.Windows.Forms.UserControl, IData
 		cbxTableList.Enabled = false;
 	}
 
-	public void LoadDatabases()
+	public void ReloadDatabases()
 	{
 		populateDBList();
 	}
@@ -492,9 +492,15 @@ public sealed class DataGeneratorPanel : System.Windows.Forms.UserControl, IData
 		}
 	}
 
-	public void CloseConnection()
+	public void CloseContext()
 	{
 	}
+
+	public string ToolStripBtnText() { return ViewName; }
+
+	public void ToolStripBtnText(string tag) { ViewName = tag; }
+
+	public void IsSelected(bool selected) { IsShown = selected; }
 	#endregion
 
 	/// <summary>

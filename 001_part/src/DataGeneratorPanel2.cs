@@ -621,14 +621,15 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
     }
     #endregion
     #region IDataGeneratorView Interface
-    public void NoOp()
+    public void CloseContext()
     {
+        this.ClosingForm(this, EventArgs.Empty);
     }
 
     /// <summary>
     /// Resets the panel and reloads saved options each time it is about to be shown.
     /// </summary>
-    public void BeforeActive()
+    public void ReloadDatabases()
     {
         this.cbTables.Enabled = false;
         this.dgResults.ReadOnly = true;
@@ -1226,6 +1227,12 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
         this.Dock = DockStyle.Fill;
         this.Visible = value;
     }
+
+    public string ToolStripBtnText() { return GetHostName(); }
+
+    public void ToolStripBtnText(string tag) { SetHostName(tag); }
+
+    public void IsSelected(bool selected) { SetHostShown(selected); }
     #endregion
     #region Grid Selections
     private void dgResults_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -48,10 +48,10 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         this.InitializeComponent();
         this.pWork.Visible = false;
         // Settings are read with defaults (width 200, empty source, compression on), so a first
-        // run works without stored values; SaveSettings writes the same keys back as strings.
-        this.panel8.Width = Convert.ToInt32(Global.MySettings.GetValue("捤蓸链膵", 200, typeof(int)));
-        this.dbSource.Text = Convert.ToString(Global.MySettings.GetValue("椷瞏窬嗴", string.Empty, typeof(string)));
-        this.chkbLzma.Checked = Convert.ToBoolean(Global.MySettings.GetValue("捤赙酭阢嗴", true, typeof(bool)));
+        // run works without stored values; CloseContext writes the same keys back as strings.
+        this.panel8.Width = Convert.ToInt32(SQLDog.Global.MySettings.GetValue("捤蓸链膵", 200, typeof(int)));
+        this.dbSource.Text = Convert.ToString(SQLDog.Global.MySettings.GetValue("椷瞏窬嗴", string.Empty, typeof(string)));
+        this.chkbLzma.Checked = Convert.ToBoolean(SQLDog.Global.MySettings.GetValue("捤赙酭阢嗴", true, typeof(bool)));
     }
 
     protected override void Dispose(bool disposing)
@@ -362,11 +362,11 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         this.ResumeLayout(false);
     }
 
-    public void SaveSettings()
+    public void CloseContext()
     {
-        Global.MySettings.SetValue("椷瞏窬嗴", this.dbSource.Text);
-        Global.MySettings.SetValue("捤蓸链膵", this.panel8.Width.ToString());
-        Global.MySettings.SetValue("捤赙酭阢嗴", this.chkbLzma.Checked.ToString());
+        SQLDog.Global.MySettings.SetValue("椷瞏窬嗴", this.dbSource.Text);
+        SQLDog.Global.MySettings.SetValue("捤蓸链膵", this.panel8.Width.ToString());
+        SQLDog.Global.MySettings.SetValue("捤赙酭阢嗴", this.chkbLzma.Checked.ToString());
     }
 
     private void button1_Click(object sender, EventArgs e)
@@ -375,7 +375,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         {
             return;
         }
-        SqlHelpers.ParentForm.aae(ResourceStrings.aek(902684114));
+        SqlHelpers.ParentForm.TraceAction(ResourceStrings.aek(902684114));
         try
         {
             bool flag = false;
@@ -461,7 +461,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         }
     }
 
-    public void RefreshDatabases()
+    public void ReloadDatabases()
     {
         // The list is cleared before the query, so if the server cannot be reached it stays empty
         // and the error is shown.
@@ -629,6 +629,12 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         }
     }
 
+    public string ToolStripBtnText() { return ControlName; }
+
+    public void ToolStripBtnText(string tag) { ControlName = tag; }
+
+    public void IsSelected(bool selected) { ShowPanel = selected; }
+
     private void label17_Click(object sender, EventArgs e)
     {
     }
@@ -692,7 +698,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         }
         // The list is reloaded only on success so the restored copy appears and later name checks
         // see it.
-        this.RefreshDatabases();
+        this.ReloadDatabases();
         SqlHelpers.ShowInfo("還原作用資料庫成功！");
     }
 

@@ -56,7 +56,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
     /// the options panel is disabled, which happens when no template file was found, so a broken
     /// start does not overwrite good stored values.
     /// </summary>
-    public void SaveSettings()
+    public void CloseContext()
     {
         try
         {
@@ -78,7 +78,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
     /// applied, because assigning Text to a DropDownList combo box only takes effect when an item
     /// with that text already exists.
     /// </summary>
-    public void LoadSettings()
+    public void ReloadDatabases()
     {
         this.LoadDatabases();
         this.LoadTemplates();
@@ -101,7 +101,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
 
     /// <summary>
     /// Fills the template box from files in the application folder that match the resource pattern,
-    /// top level only. With no match the options panel is disabled, which also stops SaveSettings
+    /// top level only. With no match the options panel is disabled, which also stops CloseContext
     /// from writing.
     /// </summary>
     void LoadTemplates()
@@ -173,7 +173,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
         object sender,
         System.EventArgs e)
     {
-        SqlHelpers.ParentForm.SetStatus(ResourceStrings.GetString(902667073));
+        SqlHelpers.ParentForm.SetStatusText(ResourceStrings.GetString(902667073));
         // Index 0 is the placeholder entry, so nothing is generated until a real database is
         // chosen.
         if (this.databaseComboBox.SelectedIndex < 1)
@@ -507,7 +507,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
                 var databaseTriggersText = string.Empty;
                 if (this.database.Triggers.Count > 0)
                 {
-                    foreach (Microsoft.SqlServer.Management.Smo.Trigger databaseTrigger in this.database.Triggers)
+                    foreach (Microsoft.SqlServer.Management.Smo.DatabaseDdlTrigger databaseTrigger in this.database.Triggers)
                     {
                         if (!databaseTrigger.IsSystemObject)
                         {
@@ -747,7 +747,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
         Microsoft.SqlServer.Management.Smo.DatabaseDdlTriggerCollection s)
     {
         var num = 0;
-        foreach (Microsoft.SqlServer.Management.Smo.Trigger trigger in s)
+        foreach (Microsoft.SqlServer.Management.Smo.DatabaseDdlTrigger trigger in s)
         {
             if (!trigger.IsSystemObject)
             {
@@ -1116,7 +1116,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
                     return;
                 }
                 var count = 0;
-                foreach (Microsoft.SqlServer.Management.Smo.Trigger databaseTrigger in database.Triggers)
+                foreach (Microsoft.SqlServer.Management.Smo.DatabaseDdlTrigger databaseTrigger in database.Triggers)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     count++;
@@ -1390,6 +1390,12 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
             this.Visible = value;
         }
     }
+
+    public string ToolStripBtnText() { return ContentTitle; }
+
+    public void ToolStripBtnText(string tag) { ContentTitle = tag; }
+
+    public void IsSelected(bool selected) { IsContentVisible = selected; }
 
     /// <summary>
     /// A blank property name is replaced in the text box with the default from resources before

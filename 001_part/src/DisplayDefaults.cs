@@ -11,4 +11,9 @@ public static class DisplayDefaults
     /// Defaults to zero, so with no assignment the first index is the highlighted one.
     /// </summary>
     public static int HighlightIndex = 0;
+    /// <summary>
+    /// Set once the first window is shown; the splash thread closes the splash screen then.
+    /// </summary>
+    public static volatile bool SplashDone = false;
+    public static bool UpdateAvailable = false;
 }

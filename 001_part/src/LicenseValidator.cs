@@ -155,7 +155,7 @@ internal sealed class LicenseValidator
     /// </summary>
     public static string GetHardwareId()
     {
-        string result = "ERROR";
+        string result = string.Empty;
         try
         {
             ManagementClass mangnmt = new ManagementClass("Win32_Processor");

@@ -258,9 +258,8 @@ public sealed partial class MainForm : Form
 
         SqlHelpers.SetMainForm(this);
         this.FormClosing += new FormClosingEventHandler(frmMain_FormClosing);
-        // The window state is restored from the saved string. Enum.Parse throws if that string is
-        // not a FormWindowState name.
-        this.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), Convert.ToString(SQLDog.Global.MySettings.GetValue("frmSQLDog", "Window_State", typeof(string))));
+        // The window state is restored from the saved string; "Normal" until one is saved.
+        this.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), Convert.ToString(SQLDog.Global.MySettings.GetValue("frmSQLDog", "Normal", typeof(string))));
 
         SetDefaultWorkspace("AllObjects");
 
@@ -403,7 +402,7 @@ public sealed partial class MainForm : Form
 
     private void tsAbout_Click(object sender, EventArgs e)
     {
-        AboutDialog aboutDialog = new AboutDialog();
+        AboutDialog2 aboutDialog = new AboutDialog2(false);
         aboutDialog.ShowDialog();
     }
 

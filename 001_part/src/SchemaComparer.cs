@@ -84,7 +84,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
     public SchemaComparer()
     {
         InitializeComponent();
-        // Each checkbox reads the same settings key that SaveControls writes for it. Keep the two
+        // Each checkbox reads the same settings key that CloseContext writes for it. Keep the two
         // lists in step, or a preference will load into a different box.
         chkTables.Checked = Convert.ToBoolean(MySettings.GetValue("Tablas", "Controls", typeof(bool)));
         chkColumns.Checked = Convert.ToBoolean(MySettings.GetValue("Vistas", "Controls", typeof(bool)));
@@ -96,7 +96,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
         chkUsers.Checked = Convert.ToBoolean(MySettings.GetValue("Users", "Controls", typeof(bool)));
         chkRoles.Checked = Convert.ToBoolean(MySettings.GetValue("Perfiles", "Controls", typeof(bool)));
 
-        // Reads the stored browser height, the last value written by SaveControls.
+        // Reads the stored browser height, the last value written by CloseContext.
         webBrowserResult.Height = Convert.ToInt32(MySettings.GetValue("Webrowser1", "Controls", typeof(int)));
 
         paginaComparacionTabla_Resize(null, null);
@@ -105,7 +105,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
     /// <summary>
     /// Save user preferences
     /// </summary>
-    public void SaveControls()
+    public void CloseContext()
     {
         //  Save the user preferences (settings)
         MySettings.SetValue("Tablas", chkTables.Checked.ToString());
@@ -124,7 +124,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
     /// <summary>
     /// Load the databases of both servers
     /// </summary>
-    public void LoadControls()
+    public void ReloadDatabases()
     {
         lvResults.Items.Clear();
         cboSourceDatabase.Items.Clear();
@@ -1148,6 +1148,12 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
         }
     }
 
+    public string ToolStripBtnText() { return DisplayName; }
+
+    public void ToolStripBtnText(string tag) { DisplayName = tag; }
+
+    public void IsSelected(bool selected) { PanelVisible = selected; }
+
     //  Shows a colored string
     private string DifferentString(string reference, string sourceTable, string targetTable)
     {
@@ -1250,8 +1256,8 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
         ServerConnectionForm form = new ServerConnectionForm(2);
         if (form.ShowDialog() == DialogResult.OK)
         {
-            LoadControls();
-            // LoadControls has already reloaded both database lists. This refreshes the target
+            ReloadDatabases();
+            // ReloadDatabases has already reloaded both database lists. This refreshes the target
             // server name and its table list.
             txtTargetServer.Text = string.Format("{0}", SqlHelpers.GetSecondaryServer().ConnectionContext.ServerInstance);
             SelectDataBaseLock(null, null);
@@ -1609,7 +1615,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
         ServerConnectionForm form = new ServerConnectionForm(1);
         if (form.ShowDialog() == DialogResult.OK)
         {
-            LoadControls();
+            ReloadDatabases();
             // Same as SelectConnectDB1, for the source side.
             txtSourceServer.Text = string.Format("{0}", SqlHelpers.GetPrimaryServer().ConnectionContext.ServerInstance);
             DataBaseLock(null, null);

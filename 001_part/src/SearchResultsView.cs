@@ -28,6 +28,34 @@ public sealed partial class SearchResultsView : UserControl, IDataGeneratorView
         InitializeComponent();
     }
 
+    #region IDataGeneratorView Members
+
+    public string ToolStripBtnText()
+    {
+        return this.Name;
+    }
+
+    public void ToolStripBtnText(string tag)
+    {
+        this.Name = tag;
+    }
+
+    public void IsSelected(bool selected)
+    {
+        this.Dock = DockStyle.Fill;
+        this.Visible = selected;
+    }
+
+    public void ReloadDatabases()
+    {
+    }
+
+    public void CloseContext()
+    {
+    }
+
+    #endregion
+
     /// <summary>
     /// Disposes the designer container, which owns the components created in InitializeComponent.
     /// </summary>

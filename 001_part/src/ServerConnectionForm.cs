@@ -94,7 +94,7 @@ public sealed class ServerConnectionForm : Form
 
     private void ServerConnectionForm_Activated(object sender, EventArgs e)
     {
-        DisplayDefaults.di = true;
+        DisplayDefaults.SplashDone = true;
         this.Activate();
         Application.DoEvents();
     }

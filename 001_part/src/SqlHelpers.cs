@@ -25,7 +25,7 @@ internal sealed class SqlHelpers
     /// <summary>
     /// Holds the application's mode object; it stays null until some caller assigns it.
     /// </summary>
-    internal static AppMode RootNode = null;
+    internal static AppMode? RootNode = null;
     public static Label StatusLabel;
 
     #region 主窗体和数据生成器里面用的变量
@@ -791,9 +791,9 @@ internal sealed class SqlHelpers
     #endregion
 
     #region Load Setting
-    public static bool GetSavedBoolSetting()
+    public static string GetSavedBoolSetting()
     {
-        return Convert.ToBoolean(SQLDog.Global.MySettings.GetValue(Strings.Z_rs33, Z_rs18.defaultAppConfigString, typeof(bool)));
+        return Convert.ToString(SQLDog.Global.MySettings.GetValue(Strings.Z_rs33, Z_rs18.defaultAppConfigString, typeof(string)));
     }
 
     #endregion
