@@ -49,12 +49,13 @@ public sealed class ColumnDateEditor : UserControl, IValueEditor
 		{
 			this.dtpFrom.Format = DateTimePickerFormat.Short;
 			this.dtpTo.Format = DateTimePickerFormat.Short;
-			this.dtpFrom.MinDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Minimum);
+			DateTime minDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Minimum);
+			this.dtpFrom.MinDate = minDate < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : minDate;
 			this.dtpFrom.MaxDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Maximum);
-			this.dtpTo.MinDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Minimum);
+			this.dtpTo.MinDate = this.dtpFrom.MinDate;
 			this.dtpTo.MaxDate = Convert.ToDateTime(SqlHelpers.GetColumnRange(this.CurColumn).Maximum);
-			this.dtpFrom.Text = DateTime.Now.AddDays(-100.0).ToString();
-			this.dtpTo.Text = DateTime.Now.AddDays(100.0).ToString();
+			this.dtpFrom.Value = DateTime.Now.AddDays(-100.0);
+			this.dtpTo.Value = DateTime.Now.AddDays(100.0);
 		}
 		this.lblHeader.Text = this.CurColumn.Name + ResourceStrings.Get(902666297) + this.CurColumn.DataType.SqlDataType.ToString();
 		if (!this.CurColumn.Nullable)

@@ -1237,6 +1237,7 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
     #region Grid Selections
     private void dgResults_CellClick(object sender, DataGridViewCellEventArgs e)
     {
+        if (e.ColumnIndex < 0) return;
         GridCheckedColumn = e.ColumnIndex;
         this.cbTablesReflection.SelectedItem = this.dgResults.Columns[e.ColumnIndex].Name;
         this.dgResults.Refresh();

@@ -261,7 +261,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 Application.DoEvents();
 
                 // Doubling "]" escapes the name inside the bracketed identifier.
-                DataTable sourceData = DatabaseHelper.QueryTable(string.Format("SELECT   * FROM   [{0}]", cboSourceTable.Text.Replace("]", "]]")), cboSourceDatabase.Text, false, true);
+                DataTable sourceData = DatabaseHelper.QueryTable(string.Format("SELECT   * FROM   [{0}]", cboSourceTable.Text.Replace("]", "]]")), cboSourceDatabase.Text, false, true).Clone();
                 sourceData.TableName = cboSourceTable.Text;
                 List<DataColumn> list = new List<DataColumn>();
                 foreach (Column table in source.Columns)
@@ -284,7 +284,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 foreach (DataRow row in DatabaseHelper.QueryTable(string.Format("SELECT    * FROM   [{0}]", cboSourceTable.Text.Replace("]", "]]")), cboSourceDatabase.Text, false, true).Rows)
                     sourceData.Rows.Add(row.ItemArray);
 
-                DataTable targetData = DatabaseHelper.QueryTable(string.Format("SELECT   * FROM   [{0}]", cboTargetTable.Text.Replace("]", "]]")), cboTargetDatabase.Text, false, false);
+                DataTable targetData = DatabaseHelper.QueryTable(string.Format("SELECT   * FROM   [{0}]", cboTargetTable.Text.Replace("]", "]]")), cboTargetDatabase.Text, false, false).Clone();
                 targetData.TableName = cboTargetTable.Text;
                 List<DataColumn> list1 = new List<DataColumn>();
                 foreach (Column column in target.Columns)
@@ -325,13 +325,13 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             // Index 0 compares source to target and index 1 compares target to source. Any other
             // index runs both directions, and the results accumulate in the same list.
             if (cboDirection.SelectedIndex == 0)
-                ComparedBaseData(cboSourceDatabase.SelectedItem.ToString(), cboTargetDatabase.SelectedItem.ToString());
+                ComparedBaseData(cboSourceDatabase.SelectedItem.ToString(), cboTargetDatabase.SelectedItem.ToString(), SqlHelpers.GetPrimaryServer(), SqlHelpers.GetSecondaryServer());
             else if (cboDirection.SelectedIndex == 1)
-                ComparedBaseData(cboTargetDatabase.SelectedItem.ToString(), cboSourceDatabase.SelectedItem.ToString());
+                ComparedBaseData(cboTargetDatabase.SelectedItem.ToString(), cboSourceDatabase.SelectedItem.ToString(), SqlHelpers.GetSecondaryServer(), SqlHelpers.GetPrimaryServer());
             else
             {
-                ComparedBaseData(cboSourceDatabase.SelectedItem.ToString(), cboTargetDatabase.SelectedItem.ToString());
-                ComparedBaseData(cboTargetDatabase.SelectedItem.ToString(), cboSourceDatabase.SelectedItem.ToString());
+                ComparedBaseData(cboSourceDatabase.SelectedItem.ToString(), cboTargetDatabase.SelectedItem.ToString(), SqlHelpers.GetPrimaryServer(), SqlHelpers.GetSecondaryServer());
+                ComparedBaseData(cboTargetDatabase.SelectedItem.ToString(), cboSourceDatabase.SelectedItem.ToString(), SqlHelpers.GetSecondaryServer(), SqlHelpers.GetPrimaryServer());
             }
 
             if (lvResults.Items.Count > 0)
@@ -352,11 +352,11 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
     }
 
     /// <summary>
-    /// Compares the checked object types of database sBase on the primary server against sBase1 on
-    /// the secondary server. Only objects present in sBase are walked, so objects that exist only
+    /// Compares the checked object types of database sBase on sourceServer against sBase1 on
+    /// targetServer. Only objects present in sBase are walked, so objects that exist only
     /// in sBase1 are not reported in this direction. Any refresh failure stops the method.
     /// </summary>
-    private void ComparedBaseData(string sBase, string sBase1)
+    private void ComparedBaseData(string sBase, string sBase1, Server sourceServer, Server targetServer)
     {
         try
         {
@@ -366,7 +366,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 {
                     // Each collection is refreshed before it is read, so objects changed since the
                     // last load are seen.
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].Tables.Refresh();
+                    sourceServer.Databases[sBase].Tables.Refresh();
                 }
                 catch (Exception)
                 {
@@ -377,7 +377,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].Tables.Refresh();
+                    targetServer.Databases[sBase1].Tables.Refresh();
                 }
                 catch (Exception)
                 {
@@ -386,16 +386,16 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar las tablas de la base " + sBase1 + ".");
                     return;
                 }
-                foreach (Table sourceprobj in SqlHelpers.GetPrimaryServer().Databases[sBase].Tables)
+                foreach (Table sourceprobj in sourceServer.Databases[sBase].Tables)
                 {
                     lblStatus.Text = "Comparando tabla:" + sourceprobj.Name + "...";
                     Application.DoEvents();
                     // System objects are skipped on both sides.
                     if (!sourceprobj.IsSystemObject)
                     {
-                        if (SqlHelpers.GetSecondaryServer().Databases[sBase1].Tables.Contains(sourceprobj.Name))
+                        if (targetServer.Databases[sBase1].Tables.Contains(sourceprobj.Name))
                         {
-                            Table targetobj = SqlHelpers.GetSecondaryServer().Databases[sBase1].Tables[sourceprobj.Name];
+                            Table targetobj = targetServer.Databases[sBase1].Tables[sourceprobj.Name];
                             ComparerTables(sourceprobj, targetobj);
                         }
                         else
@@ -413,7 +413,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             {
                 try
                 {
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].StoredProcedures.Refresh();
+                    sourceServer.Databases[sBase].StoredProcedures.Refresh();
                 }
                 catch (Exception)
                 {
@@ -424,7 +424,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].StoredProcedures.Refresh();
+                    targetServer.Databases[sBase1].StoredProcedures.Refresh();
                 }
                 catch (Exception)
                 {
@@ -433,15 +433,15 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar definciones en la base " + sBase1 + ".");
                     return;
                 }
-                foreach (StoredProcedure sp in SqlHelpers.GetPrimaryServer().Databases[sBase].StoredProcedures)
+                foreach (StoredProcedure sp in sourceServer.Databases[sBase].StoredProcedures)
                 {
                     lblStatus.Text = "Comparando Stored Procedure:" + sp.Name + "...";
                     Application.DoEvents();
                     if (!sp.IsSystemObject)
                     {
-                        if (SqlHelpers.GetSecondaryServer().Databases[sBase1].StoredProcedures.Contains(sp.Name))
+                        if (targetServer.Databases[sBase1].StoredProcedures.Contains(sp.Name))
                         {
-                            StoredProcedure targetobj = SqlHelpers.GetSecondaryServer().Databases[sBase1].StoredProcedures[sp.Name];
+                            StoredProcedure targetobj = targetServer.Databases[sBase1].StoredProcedures[sp.Name];
                             // Header and body are joined and trimmed, so leading and trailing
                             // whitespace alone never counts as a difference.
                             string textorigen = string.Format("{0}{1}", sp.TextHeader, sp.TextBody).Trim();
@@ -467,7 +467,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             {
                 try
                 {
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].Views.Refresh();
+                    sourceServer.Databases[sBase].Views.Refresh();
                 }
                 catch (Exception)
                 {
@@ -478,7 +478,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].Views.Refresh();
+                    targetServer.Databases[sBase1].Views.Refresh();
                 }
                 catch (Exception)
                 {
@@ -487,29 +487,29 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar definciones en la base " + sBase1 + ".");
                     return;
                 }
-                foreach (Microsoft.SqlServer.Management.Smo.View view in SqlHelpers.GetPrimaryServer().Databases[sBase].Views)
+                foreach (Microsoft.SqlServer.Management.Smo.View view in sourceServer.Databases[sBase].Views)
                 {
                     lblStatus.Text = "Comparando View:" + view.Name + "...";
                     Application.DoEvents();
                     if (!view.IsSystemObject)
                     {
-                        if (SqlHelpers.GetSecondaryServer().Databases[sBase1].Views.Contains(view.Name))
+                        if (targetServer.Databases[sBase1].Views.Contains(view.Name))
                         {
-                            Microsoft.SqlServer.Management.Smo.View targetobj = SqlHelpers.GetSecondaryServer().Databases[sBase1].Views[view.Name];
+                            Microsoft.SqlServer.Management.Smo.View targetobj = targetServer.Databases[sBase1].Views[view.Name];
                             string textorigen = string.Format("{0}{1}", view.TextHeader, view.TextBody).Trim();
                             string texttarget = string.Format("{0}{1}", targetobj.TextHeader, targetobj.TextBody).Trim();
 
                             if (textorigen != texttarget)
                             {
                                 Guid guid = Guid.NewGuid();
-                                checkResults1("Se excluye Store Procedure", string.Format("El store procedure [{0}] difiere de [{1}]", view.Name, view.Name), guid.ToString());
+                                checkResults1("Se excluye Vista", string.Format("La vista [{0}] difiere de [{1}]", view.Name, view.Name), guid.ToString());
                                 compareResults.Add(new ServerRegistration(guid, string.Empty, textorigen, texttarget, string.Empty));
                             }
                         }
                         else
                         {
                             Guid guid4 = Guid.NewGuid();
-                            checkResults1("Se excluye Store Procedure", string.Format("El store procedure [{0}] existe en la base de origen [{1}], pero no así en la base de destino [{2}]", view.Name, sBase, sBase1), guid4.ToString());
+                            checkResults1("Se excluye Vista", string.Format("La vista [{0}] existe en la base de origen [{1}], pero no así en la base de destino [{2}]", view.Name, sBase, sBase1), guid4.ToString());
                             compareResults.Add(new ServerRegistration(guid4, string.Empty, ScriptTable(view.Script()), string.Empty, string.Empty));
                         }
                     }
@@ -519,7 +519,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             {
                 try
                 {
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].UserDefinedFunctions.Refresh();
+                    sourceServer.Databases[sBase].UserDefinedFunctions.Refresh();
                 }
                 catch (Exception)
                 {
@@ -530,7 +530,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].UserDefinedFunctions.Refresh();
+                    targetServer.Databases[sBase1].UserDefinedFunctions.Refresh();
                 }
                 catch (Exception)
                 {
@@ -539,29 +539,29 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar definciones en la base " + sBase1 + ".");
                     return;
                 }
-                foreach (UserDefinedFunction function in SqlHelpers.GetPrimaryServer().Databases[sBase].UserDefinedFunctions)
+                foreach (UserDefinedFunction function in sourceServer.Databases[sBase].UserDefinedFunctions)
                 {
                     lblStatus.Text = "Comparando stored procedure::" + function.Name + "...";
                     Application.DoEvents();
                     if (!function.IsSystemObject)
                     {
-                        if (SqlHelpers.GetSecondaryServer().Databases[sBase1].UserDefinedFunctions.Contains(function.Name))
+                        if (targetServer.Databases[sBase1].UserDefinedFunctions.Contains(function.Name))
                         {
-                            UserDefinedFunction targetobj = SqlHelpers.GetSecondaryServer().Databases[sBase1].UserDefinedFunctions[function.Name];
+                            UserDefinedFunction targetobj = targetServer.Databases[sBase1].UserDefinedFunctions[function.Name];
                             string textorigen = string.Format("{0}{1}", function.TextHeader, function.TextBody).Trim();
                             string texttarget = string.Format("{0}{1}", targetobj.TextHeader, targetobj.TextBody).Trim();
 
                             if (textorigen != texttarget)
                             {
                                 Guid guid = Guid.NewGuid();
-                                checkResults1("Se excluye Stored INSERT", string.Format("El store procedure [{0}] difiere de [{1}]", function.Name, targetobj.Name), guid.ToString());
+                                checkResults1("Se excluye Stored Function", string.Format("La función [{0}] difiere de [{1}]", function.Name, targetobj.Name), guid.ToString());
                                 compareResults.Add(new ServerRegistration(guid, string.Empty, textorigen, texttarget, string.Empty));
                             }
                         }
                         else
                         {
                             Guid guid4 = Guid.NewGuid();
-                            checkResults1("Se excluye Stored Function", string.Format("El Stored UPDATE [{0}] existe en la base de origen [{1}], pero no así en la base de destino [{2}]", function.Name, sBase, sBase1), guid4.ToString());
+                            checkResults1("Se excluye Stored Function", string.Format("La función [{0}] existe en la base de origen [{1}], pero no así en la base de destino [{2}]", function.Name, sBase, sBase1), guid4.ToString());
                             compareResults.Add(new ServerRegistration(guid4, string.Empty, ScriptTable(function.Script()), string.Empty, string.Empty));
                         }
                     }
@@ -571,7 +571,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             {
                 try
                 {
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].Users.Refresh();
+                    sourceServer.Databases[sBase].Users.Refresh();
                 }
                 catch (Exception)
                 {
@@ -582,7 +582,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].Users.Refresh();
+                    targetServer.Databases[sBase1].Users.Refresh();
                 }
                 catch (Exception)
                 {
@@ -591,13 +591,13 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar definciones en la base " + sBase1 + ".");
                     return;
                 }
-                foreach (User user in SqlHelpers.GetPrimaryServer().Databases[sBase].Users)
+                foreach (User user in sourceServer.Databases[sBase].Users)
                 {
                     lblStatus.Text = "Comparando User:" + user.Name + "...";
                     Application.DoEvents();
 
                     // Users are only checked for existence. Their definitions are not compared.
-                    if (!user.IsSystemObject && !SqlHelpers.GetSecondaryServer().Databases[sBase1].Users.Contains(user.Name))
+                    if (!user.IsSystemObject && !targetServer.Databases[sBase1].Users.Contains(user.Name))
                     {
                         Guid guid2 = Guid.NewGuid();
                         checkResults1("Se excluye Usuario", string.Format("El usuario [{0}] existe en la base de origen [{1}], pero no así en la base de destino [{2}]", user.Name, sBase, sBase1), guid2.ToString());
@@ -609,7 +609,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             {
                 try
                 {
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].Roles.Refresh();
+                    sourceServer.Databases[sBase].Roles.Refresh();
                 }
                 catch (Exception)
                 {
@@ -620,7 +620,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].Roles.Refresh();
+                    targetServer.Databases[sBase1].Roles.Refresh();
                 }
                 catch (Exception)
                 {
@@ -629,12 +629,12 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar definciones en la base " + sBase1 + ".");
                     return;
                 }
-                foreach (DatabaseRole role in SqlHelpers.GetPrimaryServer().Databases[sBase].Roles)
+                foreach (DatabaseRole role in sourceServer.Databases[sBase].Roles)
                 {
                     lblStatus.Text = "Comparando rol:" + role.Name + "...";
                     Application.DoEvents();
                     // Roles are checked for existence only, and system roles are included.
-                    if (!SqlHelpers.GetSecondaryServer().Databases[sBase1].Roles.Contains(role.Name))
+                    if (!targetServer.Databases[sBase1].Roles.Contains(role.Name))
                     {
                         Guid guid = Guid.NewGuid();
                         checkResults1("Se excluye Rol", string.Format("El rol [{0}] existe en la base de origen [{1}], pero no así en la base de destino [{2}]", role.Name, sBase, sBase1), guid.ToString());
@@ -646,7 +646,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             {
                 try
                 {
-                    SqlHelpers.GetPrimaryServer().Databases[sBase].Triggers.Refresh();
+                    sourceServer.Databases[sBase].Triggers.Refresh();
                 }
                 catch (Exception)
                 {
@@ -657,7 +657,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 }
                 try
                 {
-                    SqlHelpers.GetSecondaryServer().Databases[sBase1].Triggers.Refresh();
+                    targetServer.Databases[sBase1].Triggers.Refresh();
                 }
                 catch (Exception)
                 {
@@ -666,13 +666,13 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     SqlHelpers.ShowError("Hubo un error al buscar definciones en la base " + sBase1 + ".");
                     return;
                 }
-                foreach (DdlTriggerBase rolesobj in SqlHelpers.GetPrimaryServer().Databases[sBase].Triggers)
+                foreach (DdlTriggerBase rolesobj in sourceServer.Databases[sBase].Triggers)
                 {
                     lblStatus.Text = "Comparando trigger:" + rolesobj.Name + "...";
                     Application.DoEvents();
-                    if (SqlHelpers.GetSecondaryServer().Databases[sBase1].Triggers.Contains(rolesobj.Name))
+                    if (targetServer.Databases[sBase1].Triggers.Contains(rolesobj.Name))
                     {
-                        DdlTriggerBase targetobj = SqlHelpers.GetSecondaryServer().Databases[sBase1].Triggers[rolesobj.Name];
+                        DdlTriggerBase targetobj = targetServer.Databases[sBase1].Triggers[rolesobj.Name];
                         string textorigen = string.Format("{0}{1}", rolesobj.TextHeader, rolesobj.TextBody).Trim();
                         string texttarget = string.Format("{0}{1}", targetobj.TextHeader, targetobj.TextBody).Trim();
 
@@ -1102,7 +1102,7 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                     else
                     {
                         Guid guid4 = Guid.NewGuid();
-                        checkResults1("Se excluye Trigger", string.Format("El Trigger [{0}] en la tabla [{1}]existe en la base de origen [{2}], pero no así en la base de destino [{3}]", new object[] { trigger.Name, sourceTable.Parent.Name, targetTable.Parent.Name }), guid4.ToString());
+                        checkResults1("Se excluye Trigger", string.Format("El Trigger [{0}] en la tabla [{1}]existe en la base de origen [{2}], pero no así en la base de destino [{3}]", new object[] { trigger.Name, sourceTable.Name, sourceTable.Parent.Name, targetTable.Parent.Name }), guid4.ToString());
                         compareResults.Add(new ServerRegistration(guid4, string.Empty, ScriptTable(trigger.Script()), string.Empty, string.Empty));
                     }
                 }
@@ -1286,8 +1286,8 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
         chkDatabaseTriggers.Checked = chkAll.Checked;
         chkFunctions.Checked = chkAll.Checked;
         chkRoles.Checked = chkAll.Checked;
-        chkTables.Checked = chkAll.Checked;
         chkTableTriggers.Checked = chkAll.Checked;
+        chkTables.Checked = chkAll.Checked;
         chkProcedures.Checked = chkAll.Checked;
         chkUsers.Checked = chkAll.Checked;
         chkViews.Checked = chkAll.Checked;

@@ -50,8 +50,8 @@ internal sealed class SqlHelpers
 
     #region ServerList 
     /// <summary>
-    /// One connection description is shared by both servers. OpenConnections replaces it on each
-    /// call, and ConnectToPrimaryServer reuses whatever it last held.
+    /// The primary server's connection description. OpenConnections replaces it when it connects
+    /// the primary server, and ConnectToPrimaryServer rebuilds the primary server from it.
     /// </summary>
     private static Microsoft.SqlServer.Management.Common.ServerConnection sc = null;
     private static Server s = null;
@@ -640,7 +640,9 @@ internal sealed class SqlHelpers
 
         try
         {
-            sc = new ServerConnection();
+            ServerConnection sc = new ServerConnection();
+            if (q == 1)
+                SqlHelpers.sc = sc;
 
             // With Iwa true the login uses Windows credentials, and U and P are ignored.
             sc.ServerInstance = S;
