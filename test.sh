@@ -10,7 +10,8 @@ out=tests/bin/Debug/net48
 cp 001_part/bin/Debug/net48/Updater.exe "$out/"
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 status=0
-(cd "$out" && MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll -noshadow -xml results.xml) || status=$?
+# A window manager (openbox) runs on the virtual display, as on a desktop: without one no window is ever activated.
+(cd "$out" && MONO_IOMAP=all xvfb-run -a sh -c "openbox >/dev/null 2>&1 & sleep 1; mono '$runner' Tests.dll -noshadow -xml results.xml") || status=$?
 python3 - "$out/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")

@@ -13,8 +13,8 @@ public class StartTests
         {
             bool asked = false;
             MainForm main = ui.Start(form => { asked = true; form.DialogResult = DialogResult.Cancel; });
-            Assert.True(asked);
-            Assert.True(DisplayDefaults.SplashDone);
+            Assert.True(asked, "connection dialog");
+            Assert.True(DisplayDefaults.SplashDone, "splash");
             Assert.Equal(AppMode.Trial, SqlHelpers.RootNode);
             Assert.IsType<DataGeneratorPanel3>(Ui.Get<Panel>(main, "pnlDBCompare").Controls.Cast<Control>().Single());
         }

@@ -14,6 +14,7 @@ internal sealed class Ui : IDisposable
 {
     private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
     private readonly HashSet<Form> seen = new HashSet<Form>();
+    private readonly Dictionary<Form, DateTime> shown = new Dictionary<Form, DateTime>();
     private readonly Queue<Func<Form, bool>> answers = new Queue<Func<Form, bool>>();
 
     /// <summary>Texts of the message boxes closed so far.</summary>
@@ -36,6 +37,12 @@ internal sealed class Ui : IDisposable
     {
         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !seen.Contains(f)).ToList())
         {
+            // A dialog is answered once it has been up for a moment, as a person would, so its
+            // Activated handlers run first.
+            if (!shown.ContainsKey(form))
+                shown[form] = DateTime.Now;
+            if (DateTime.Now - shown[form] < TimeSpan.FromMilliseconds(300))
+                continue;
             if (form.GetType().Name == "MessageBoxForm")
             {
                 seen.Add(form);

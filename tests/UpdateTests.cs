@@ -26,6 +26,7 @@ public class UpdateTests
             using (Ui ui = new Ui())
             {
                 MainForm main = ui.Start(form => form.DialogResult = DialogResult.Cancel);
+                ui.Messages.Clear();
                 string answer = null;
                 ui.MessageAnswer = DialogResult.Cancel;
                 ui.On<AboutForm>(form => { answer = Ui.Get<Label>(form, "lblMessage").Text; form.DialogResult = DialogResult.OK; });
@@ -52,7 +53,7 @@ public class UpdateTests
     [Fact]
     public void AnotherVersionIsOfferedAndARequiredOneAsksToUpdate()
     {
-        Assert.Equal("A new version is available.", Check("9.9.9.9", "1", "0"));
+        Assert.Equal("A new version is available.", Check("9.9.9.9", "0", "0"));
         Assert.Equal("A new version is available.", Check("9.9.9.9", "1", "1"));
     }
 

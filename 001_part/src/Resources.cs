@@ -3,11 +3,11 @@ using System.Resources;
 namespace Menees
 {
     /// <summary>
-    /// The program's own string table: Resources.resx, embedded by the SDK as "SQLDog.src.Resources".
+    /// The program's own string table: Resources.resx.
     /// </summary>
     internal static class Resources
     {
-        private static readonly ResourceManager manager = new ResourceManager("SQLDog.src.Resources", typeof(Resources).Assembly);
+        private static readonly ResourceManager manager = new ResourceManager(typeof(Resources));
 
         public static string GetString(string key)
         {
