@@ -27,6 +27,7 @@ internal static class Db
     /// <summary>Creates a new database (dropping an old one of that name) and runs sql in it.</summary>
     public static string Create(string name, string sql)
     {
+        NpgsqlConnection.ClearAllPools();
         Run("postgres", "DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE)");
         Run("postgres", "CREATE DATABASE \"" + name + "\"");
         if (sql.Length > 0)

@@ -30,7 +30,9 @@ internal sealed class Ui : IDisposable
     /// <summary>Answers the next modal form of type T with act, which must close it.</summary>
     public void On<T>(Action<T> act) where T : Form
     {
-        answers.Enqueue(f => { if (!(f is T)) return false; act((T)f); return true; });
+        // The answer runs from the form's message queue, not inside the timer's tick, so that
+        // dialogs it opens in turn are answered too.
+        answers.Enqueue(f => { if (!(f is T)) return false; f.BeginInvoke((Action)(() => act((T)f))); return true; });
     }
 
     private void Answer()
@@ -89,6 +91,15 @@ internal sealed class Ui : IDisposable
             if (form.DialogResult != DialogResult.OK)
                 form.DialogResult = DialogResult.Cancel;
         };
+    }
+
+    /// <summary>Chooses the workspace menu item with this tag, as a click does, and returns the workspace shown.</summary>
+    public static T Open<T>(MainForm main, string tag) where T : Control
+    {
+        ToolStripDropDownButton menu = Get<ToolStripDropDownButton>(main, "tsPP");
+        ToolStripItem item = menu.DropDownItems.Cast<ToolStripItem>().First(i => tag.Equals(i.Tag));
+        Call(main, "tsPP_DropDownItemClicked", menu, new ToolStripItemClickedEventArgs(item));
+        return Get<Panel>(main, "pnlDBCompare").Controls.OfType<T>().Single(c => c.Visible);
     }
 
     public static object Get(object target, string name)

@@ -62,4 +62,15 @@ public class UpdateTests
     {
         Assert.Equal("Unable to check for updates.", Check("9.9.9.9", "0", "0", false));
     }
+
+    [Fact]
+    public void UpdaterStartedWithOneStopsAtItsFirstHiddenName()
+    {
+        Process updater = Process.Start(new ProcessStartInfo("mono", "Updater.exe 1") { UseShellExecute = false, RedirectStandardError = true });
+        string error = updater.StandardError.ReadToEnd();
+        updater.WaitForExit();
+        Assert.NotEqual(0, updater.ExitCode);
+        Assert.Contains("StringDecoder.Decode", error);
+        Assert.Contains("DownloadForm", error);
+    }
 }
