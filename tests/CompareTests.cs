@@ -64,7 +64,6 @@ public class CompareTests
             {
                 SchemaComparer cmp = Open(ui, "sqldog");
                 CheckBox[] boxes = Ui.Get<Panel>(cmp, "pnlObjects").Controls.OfType<CheckBox>().ToArray();
-                Ui.Get<CheckBox>(cmp, "chkAll").Checked = false;
                 Ui.Get<CheckBox>(cmp, "chkAll").Checked = true;
                 Assert.All(boxes, x => Assert.True(x.Checked));
                 Ui.Get<CheckBox>(cmp, "chkAll").Checked = false;
@@ -88,7 +87,6 @@ public class CompareTests
                 Assert.Contains(Diff(cmp, "qty", 3), l => l.Trim() == "qty bigint,");
                 Assert.Contains(Diff(cmp, "v_items", 1), l => l.Trim() == "items.name");
                 Assert.DoesNotContain(Diff(cmp, "v_items", 3), l => l.Contains("name"));
-
                 Assert.Empty(Compare(ui, cmp, "cmp_c", "cmp_b"));
                 Assert.Equal(new[] { "Databases are equal." }, ui.Messages);
             }
@@ -106,6 +104,7 @@ public class CompareTests
         using (Ui ui = new Ui())
         {
             // cmp_login, the target server's login, can't connect to cmp_a: cmp_b must be read on the target server.
+            LicenseValidator.IsVerified = false;
             SchemaComparer cmp = Open(ui, "cmp_login");
             Ui.Get<CheckBox>(cmp, "chkAll").Checked = true;
             Ui.Get<ComboBox>(cmp, "cboDirection").SelectedIndex = 1;

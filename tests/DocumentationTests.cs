@@ -1,120 +1,154 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
-using Xunit.Abstractions;
 
+/// <summary>Jobs 11 and 12: the documentation workspace ("DBs"), its extended property editor and its generator.</summary>
 public class DocumentationTests
 {
-    private readonly ITestOutputHelper output;
-    public DocumentationTests(ITestOutputHelper output) { this.output = output; }
-
-    public void Preview()
+    /// <summary>Starts, connects, opens "DBs" and chooses the database. No template matches the hidden pattern, so the
+    /// options panel (the database box with it) is disabled: choices go through the controls' own handlers.</summary>
+    private static DatabaseScriptControl Open(Ui ui, string database)
     {
-        using (Ui ui = new Ui())
-        {
-            HtmlPreviewForm f = new HtmlPreviewForm("<html><body>héllo</body></html>", "doc_x", System.Text.Encoding.UTF8);
-            WebBrowser wb = Ui.Get<WebBrowser>(f, "webBrowser1");
-            output.WriteLine("text: [" + f.Text + "] doc: [" + wb.DocumentText + "]");
-            string path = "/tmp/doc/out.html";
-            System.IO.File.Delete(path);
-            ui.On<Form>(d => { output.WriteLine("dialog " + d.GetType().FullName); foreach (Control x in All(d)) output.WriteLine("  " + x.GetType().Name + " " + x.Name + " [" + x.Text + "]"); d.DialogResult = DialogResult.Cancel; });
-            Ui.Call(f, "linkLabel1_LinkClicked", null, null);
-            output.WriteLine("msgs " + string.Join("|", ui.Messages) + " exists " + System.IO.File.Exists(path));
-            Assert.True(false);
-        }
+        MainForm main = ui.Start(Ui.Connect());
+        ui.Messages.Clear();
+        DatabaseScriptControl docs = Ui.Open<DatabaseScriptControl>(main, "DBs");
+        Ui.Get<ComboBox>(docs, "databaseComboBox").SelectedItem = database;
+        return docs;
     }
 
-    static System.Collections.Generic.IEnumerable<Control> All(Control c) { foreach (Control x in c.Controls) { yield return x; foreach (Control y in All(x)) yield return y; } }
+    private static IEnumerable<string> Names(DatabaseScriptControl docs)
+    {
+        return Ui.Get<ListView>(docs, "objectListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
+    }
+
+    /// <summary>Double-clicks the row and answers ExtendedPropertyDialog with the text and Update.</summary>
+    private static void Edit(Ui ui, DatabaseScriptControl docs, string name, string text)
+    {
+        ListView list = Ui.Get<ListView>(docs, "objectListView");
+        list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == name).Selected = true;
+        ui.On<ExtendedPropertyDialog>(f =>
+        {
+            Ui.Get<RichTextBox>(f, "definitionBox").Text = text;
+            // Pressed once the answer has returned, so that an error box it shows is answered too.
+            f.BeginInvoke(new Action(() =>
+            {
+                Ui.Get<Button>(f, "updateButton").PerformClick();
+                if (f.DialogResult != DialogResult.OK)
+                    f.DialogResult = DialogResult.Cancel;
+            }));
+        });
+        Ui.Call(docs, "ObjectListView_DoubleClick", list, EventArgs.Empty);
+    }
+
+    private static void Filter(DatabaseScriptControl docs, string radioButton)
+    {
+        Ui.Get<RadioButton>(docs, radioButton).Checked = true;
+        Ui.Call(docs, "FilterRadioButton_Click", Ui.Get<RadioButton>(docs, radioButton), EventArgs.Empty);
+    }
 
     [Fact]
-    public void Explore3()
+    public void DoubleClickCreatesChangesAndDropsTheProperty()
     {
-        Db.Create("doc_a", "CREATE TABLE t1 (id int PRIMARY KEY, name varchar(20)); COMMENT ON TABLE t1 IS 'first'; COMMENT ON COLUMN t1.name IS 'nm'; CREATE TABLE t2 (a int REFERENCES t1); CREATE VIEW v1 AS SELECT id FROM t1; CREATE FUNCTION f1() RETURNS int LANGUAGE sql AS 'SELECT 1'; CREATE PROCEDURE p1() LANGUAGE sql AS 'SELECT 1'; CREATE TYPE c1 AS (a int); CREATE INDEX i1 ON t1(name, id); CREATE FUNCTION tf() RETURNS trigger LANGUAGE plpgsql AS 'BEGIN RETURN NEW; END'; CREATE TRIGGER tr1 BEFORE INSERT OR UPDATE ON t1 FOR EACH ROW EXECUTE FUNCTION tf(); COMMENT ON DATABASE doc_a IS 'the db'; INSERT INTO t1 VALUES (1,'a'),(2,'b')");
+        Db.Create("doc_props", "CREATE TABLE items (id int PRIMARY KEY, label text)");
+        const string table = "SELECT obj_description('items'::regclass, 'pg_class')";
         using (Ui ui = new Ui())
         {
-            MainForm main = ui.Start(Ui.Connect());
-            DatabaseScriptControl c = Ui.Open<DatabaseScriptControl>(main, "DBs");
-            ui.Messages.Clear();
-            Ui.Get<TextBox>(c, "propertyNameTextBox").Text = "MS_Description";
-            Ui.Get<ComboBox>(c, "databaseComboBox").SelectedItem = "doc_a";
-            string tpl = "/tmp/doc/tpl.html";
-            int[] tags = { 902665416, 902665415, 902665462, 902665242, 902665216, 902665269, 902665253, 902665300, 902665285, 902665321, 902665628, 902665602, 902665651, 902665690, 902665667, 902665709, 902665488, -1,
-              902665475, 902665556, 902665728, 902665515, -1, 902665805, 902666138, 902666124, 902666174, 902666151, 902666177, 902666216, 902666003, -1, 902666045, 902666060, 902666111, 902666082, 902664329, 902664433, 902664420, -1, 902666020, 902664215, 902664280, 902664268, 902664304, 902664600, 902664576, -1, 902664255, 902664616, 902664645, 902664695, 902664466, -1, 902664670, 902665843, -1, 902664541, 902664552, 902664857, 902664514, -1,902664867, 902664907, 902664798, 902664821, 902664804, 902664769, -1,902665133, 902665200, 902665189, 902665174, -1,902665052, 902665059, 902671498, 902665031,-1, 902671555, 902671372, 902671412, 902671599, -1,902671474, 902671757, 902671806, 902671776, 902671463, -1,902671863, 902671679, 902671648, 902671644 };
-            System.IO.File.WriteAllText(tpl, string.Join(" ", tags.Select(t => t < 0 ? "\n" : "[" + ResourceStrings.GetString(t).Substring(7) + "=" + ResourceStrings.GetString(t) + "]")));
-            Ui.Get<System.Collections.Generic.List<string>>(c, "templateFiles").Add(tpl);
-            ComboBox tb = Ui.Get<ComboBox>(c, "templateComboBox"); tb.Items.Add("tpl.html"); tb.SelectedIndex = 0;
-            ui.On<HtmlPreviewForm>(f => f.DialogResult = DialogResult.Cancel);
-            Ui.Call(c, "GenerateButton_Click", null, EventArgs.Empty);
-            output.WriteLine(" msgs: " + string.Join("|", ui.Messages)); 
-            output.WriteLine(System.IO.File.ReadAllText("/tmp/doc/gen.html"));
-            Assert.True(false);
+            DatabaseScriptControl docs = Open(ui, "doc_props");
+            Assert.False(Ui.Get<Panel>(docs, "optionsPanel").Enabled);
+            Assert.Equal(new[] { ResourceStrings.GetString(902667184) }, ui.Messages);
+            Assert.Equal(new[] { "doc_props", "items", "id", "label", "items_pkey" }, Names(docs).Take(5));
+            // The default property name is hidden; the stand-in stores only MS_Description (the comment) and says so.
+            Edit(ui, docs, "items", "Stock items");
+            Assert.Contains("MS_Description", ui.Messages.Last());
+            Assert.Equal(DBNull.Value, Db.Scalar("doc_props", table));
+            Ui.Get<TextBox>(docs, "propertyNameTextBox").Text = "MS_Description";
+            Edit(ui, docs, "items", "Stock items");
+            Assert.Equal("Stock items", Db.Scalar("doc_props", table));
+            Edit(ui, docs, "items", "Items in stock");
+            Assert.Equal("Items in stock", Db.Scalar("doc_props", table));
+            Edit(ui, docs, "items", " ");
+            Assert.Equal(DBNull.Value, Db.Scalar("doc_props", table));
+            Edit(ui, docs, "label", "Shown name");
+            Assert.Equal("Shown name", Db.Scalar("doc_props", "SELECT col_description('items'::regclass, 2)"));
+            Edit(ui, docs, "doc_props", "Documented");
+            Assert.Equal("Documented", Db.Scalar("doc_props", "SELECT shobj_description(oid, 'pg_database') FROM pg_database WHERE datname = 'doc_props'"));
         }
     }
 
-    public void Explore2()
+    [Fact]
+    public void GenerateStopsWhereTheHiddenTemplateIsRead()
     {
-        Db.Create("doc_a", "CREATE TABLE t1 (id int PRIMARY KEY, name varchar(20)); COMMENT ON TABLE t1 IS 'first'; CREATE TABLE t2 (a int REFERENCES t1); CREATE TABLE t3(x int); CREATE VIEW v1 AS SELECT id FROM t1; CREATE FUNCTION f1() RETURNS int LANGUAGE sql AS 'SELECT 1'; CREATE PROCEDURE p1() LANGUAGE sql AS 'SELECT 1'; CREATE TYPE c1 AS (a int); CREATE INDEX i1 ON t1(name, id); CREATE FUNCTION tf() RETURNS trigger LANGUAGE plpgsql AS 'BEGIN RETURN NEW; END'; CREATE TRIGGER tr1 BEFORE INSERT OR UPDATE ON t1 FOR EACH ROW EXECUTE FUNCTION tf();");
+        Db.Create("doc_gen", "CREATE TABLE a (id int); CREATE TABLE b (id int); CREATE TABLE c (id int)");
         using (Ui ui = new Ui())
         {
-            MainForm main = ui.Start(Ui.Connect());
+            DatabaseScriptControl docs = Open(ui, "doc_gen");
+            Assert.False(Ui.Get<Button>(docs, "generateButton").Enabled);
+            bool previewed = false;
+            ui.On<HtmlPreviewForm>(f => { previewed = true; f.DialogResult = DialogResult.Cancel; });
             ui.Messages.Clear();
-            DatabaseScriptControl c = Ui.Open<DatabaseScriptControl>(main, "DBs");
-            ui.Messages.Clear();
-            ComboBox dbs = Ui.Get<ComboBox>(c, "databaseComboBox");
-            Ui.Get<TextBox>(c, "propertyNameTextBox").Text = "#902667145";
-            dbs.SelectedItem = "doc_a";
-            ListView list = Ui.Get<ListView>(c, "objectListView");
-            foreach (ListViewItem it in list.Items)
-            {
-                it.Selected = true;
-                output.WriteLine(it.SubItems[1].Text + " sel " + list.SelectedItems.Count);
-                ui.On<ExtendedPropertyDialog>(f => { output.WriteLine("  box [" + Ui.Get<RichTextBox>(f, "definitionBox").Text + "]"); Ui.Get<RichTextBox>(f, "definitionBox").Text = "d " + it.SubItems[1].Text; f.BeginInvoke(new Action(() => { Ui.Get<Button>(f, "updateButton").PerformClick(); output.WriteLine("  res " + f.DialogResult); if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel; })); });
-                Ui.Call(c, "ObjectListView_DoubleClick", list, EventArgs.Empty);
-                output.WriteLine("  msgs " + string.Join("|", ui.Messages)); ui.Messages.Clear();
-                if (it.SubItems[1].Text == "t1") Ui.Get<TextBox>(c, "propertyNameTextBox").Text = "MS_Description";
-            }
-            output.WriteLine("t1 " + Db.Scalar("doc_a", "SELECT obj_description('t1'::regclass, 'pg_class')") + " db " + Db.Scalar("doc_a", "SELECT shobj_description(oid, 'pg_database') FROM pg_database WHERE datname='doc_a'"));
-            string tpl = "/tmp/doc/tpl.html";
-            int[] tags = { 902665416, 902665475, 902665556, 902665728, 902665515, 902665805, 902666138, 902666045, 902666060, 902666082, 902666020, 902664215, 902664280, 902664255, 902664616, 902664645, 902664466, 902664670, 902665843, 902664541, 902664514, 902664867, 902664907, 902664798, 902664769, 902665133, 902665174, 902665052, 902665031, 902671555, 902671599, 902671474, 902671757, 902671806, 902671463, 902671863, 902671679, 902671644 };
-            System.IO.File.WriteAllText(tpl, string.Join(" ", tags.Select(ResourceStrings.GetString)) + " \u00e9");
-            Ui.Get<System.Collections.Generic.List<string>>(c, "templateFiles").Add(tpl);
-            ComboBox tb = Ui.Get<ComboBox>(c, "templateComboBox"); tb.Items.Add("tpl.html"); tb.SelectedIndex = 0;
-            for (int e = 0; e < 7; e++)
-            {
-                Ui.Get<ComboBox>(c, "encodingComboBox").SelectedIndex = e;
-                ui.On<HtmlPreviewForm>(f => { output.WriteLine("enc " + e + " " + Ui.Get<System.Text.Encoding>(f, "mEncoding").WebName + " " + f.Text); f.DialogResult = DialogResult.Cancel; });
-                DateTime t0 = DateTime.Now;
-                Ui.Call(c, "GenerateButton_Click", null, EventArgs.Empty);
-                output.WriteLine("gen " + (DateTime.Now - t0).TotalSeconds + " msgs: " + string.Join("|", ui.Messages)); ui.Messages.Clear();
-            }
-            Assert.True(false);
+            Ui.Call(docs, "GenerateButton_Click", null, EventArgs.Empty);
+            // Counts the tables, caps them for the trial, then finds no template to read.
+            Assert.Equal(ResourceStrings.GetString(902665407), ui.Messages[ui.Messages.Count - 2]);
+            Assert.StartsWith("Index was out of range", ui.Messages.Last());
+            Ui.Get<ComboBox>(docs, "databaseComboBox").SelectedIndex = 0;
+            Ui.Call(docs, "GenerateButton_Click", null, EventArgs.Empty);
+            Assert.Equal(ResourceStrings.GetString(902667130), ui.Messages.Last());
+            Assert.False(previewed);
         }
     }
 
-    public void Explore()
+    [Fact]
+    public void FiltersFollowThePropertyAndAnEditedRowThatNoLongerFitsLeaves()
     {
-        Db.Create("doc_a", "CREATE TABLE t1 (id int PRIMARY KEY, name text); COMMENT ON TABLE t1 IS 'first'; CREATE VIEW v1 AS SELECT id FROM t1; CREATE FUNCTION f1() RETURNS int LANGUAGE sql AS 'SELECT 1'; CREATE PROCEDURE p1() LANGUAGE sql AS 'SELECT 1'; CREATE DOMAIN d1 AS int; CREATE TYPE c1 AS (a int); CREATE INDEX i1 ON t1(name); CREATE FUNCTION tf() RETURNS trigger LANGUAGE plpgsql AS 'BEGIN RETURN NEW; END'; CREATE TRIGGER tr1 BEFORE INSERT ON t1 FOR EACH ROW EXECUTE FUNCTION tf();");
+        Db.Create("doc_filter", "CREATE TABLE noted (id int); CREATE TABLE plain (id int); COMMENT ON TABLE noted IS 'x'");
         using (Ui ui = new Ui())
         {
-            MainForm main = ui.Start(Ui.Connect());
-            output.WriteLine("start msgs: " + string.Join("|", ui.Messages));
-            ui.Messages.Clear();
-            output.WriteLine("StartupPath " + Application.StartupPath);
-            DatabaseScriptControl c = Ui.Open<DatabaseScriptControl>(main, "DBs");
-            output.WriteLine("open msgs: " + string.Join("|", ui.Messages));
-            ui.Messages.Clear();
-            output.WriteLine("panel enabled " + Ui.Get<Panel>(c, "optionsPanel").Enabled);
-            ComboBox dbs = Ui.Get<ComboBox>(c, "databaseComboBox");
-            output.WriteLine("dbs: " + string.Join(",", dbs.Items.Cast<object>()));
-            output.WriteLine("prop: " + Ui.Get<TextBox>(c, "propertyNameTextBox").Text + " enc " + Ui.Get<ComboBox>(c, "encodingComboBox").SelectedIndex);
-            dbs.SelectedItem = "doc_a";
-            ListView list = Ui.Get<ListView>(c, "objectListView");
-            foreach (ListViewItem i in list.Items) output.WriteLine(string.Join(" / ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
-            output.WriteLine("list msgs: " + string.Join("|", ui.Messages));
-            ui.Messages.Clear();
-            Ui.Call(c, "GenerateButton_Click", null, EventArgs.Empty);
-            output.WriteLine("gen msgs: " + string.Join("|", ui.Messages)); Assert.True(false);
+            DatabaseScriptControl docs = Open(ui, "doc_filter");
+            Ui.Get<TextBox>(docs, "propertyNameTextBox").Text = "MS_Description";
+            Ui.Get<ComboBox>(docs, "objectTypeComboBox").SelectedIndex = 2;
+            Assert.Equal(new[] { "noted", "plain" }, Names(docs));
+            Filter(docs, "withPropertyRadioButton");
+            Assert.Equal(new[] { "noted" }, Names(docs));
+            Edit(ui, docs, "noted", "");
+            Assert.Empty(Names(docs));
+            Filter(docs, "withoutPropertyRadioButton");
+            Assert.Equal(new[] { "noted", "plain" }, Names(docs));
+            Edit(ui, docs, "plain", "y");
+            Assert.Equal(new[] { "noted" }, Names(docs));
+            Filter(docs, "withPropertyRadioButton");
+            Assert.Equal(new[] { "plain" }, Names(docs));
         }
+    }
+
+    /// <summary>The template files are found by a hidden pattern: this hands one in made of the section tags the
+    /// string table answers (its markers), so that Generate reaches the preview with each encoding entry.</summary>
+    [Fact]
+    public void EachEncodingEntryGivesItsEncoding()
+    {
+        Db.Create("doc_enc", "CREATE TABLE a (id int)");
+        int[] tags = { 902665475, 902665515, 902665805, 902666045, 902666020, 902664215, 902664255, 902664616, 902664670, 902665843, 902664541, 902664514, 902664867,
+            902664907, 902664798, 902664769, 902665133, 902665174, 902665052, 902665031, 902671555, 902671599, 902671474, 902671463, 902671863, 902671644 };
+        string template = Path.GetTempFileName();
+        File.WriteAllText(template, string.Concat(tags.Select(ResourceStrings.GetString)));
+        using (Ui ui = new Ui())
+        {
+            DatabaseScriptControl docs = Open(ui, "doc_enc");
+            Ui.Get<List<string>>(docs, "templateFiles").Add(template);
+            ComboBox templates = Ui.Get<ComboBox>(docs, "templateComboBox");
+            templates.SelectedIndex = templates.Items.Add(Path.GetFileName(template));
+            List<Encoding> chosen = new List<Encoding>();
+            for (int i = 0; i < 7; i++)
+            {
+                Ui.Get<ComboBox>(docs, "encodingComboBox").SelectedIndex = i;
+                ui.On<HtmlPreviewForm>(f => { chosen.Add(Ui.Get<Encoding>(f, "mEncoding")); f.DialogResult = DialogResult.Cancel; });
+                Ui.Call(docs, "GenerateButton_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { Encoding.Default, Encoding.ASCII, Encoding.BigEndianUnicode, Encoding.Unicode, Encoding.UTF32, Encoding.UTF7, Encoding.UTF8 }, chosen);
+        }
+        File.Delete(template);
     }
 }

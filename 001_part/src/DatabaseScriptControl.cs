@@ -107,6 +107,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
     void LoadTemplates()
     {
         this.templateComboBox.Items.Clear();
+        this.templateFiles.Clear();
         var directoryInfo = new System.IO.DirectoryInfo(System.Windows.Forms.Application.StartupPath);
         var files = directoryInfo.GetFiles(ResourceStrings.GetString(902667140), System.IO.SearchOption.TopDirectoryOnly);
         if (files.Length == 0)
@@ -572,8 +573,8 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
                 System.Windows.Forms.Application.DoEvents();
                 SqlHelpers.ParentForm.Cursor = System.Windows.Forms.Cursors.Default;
                 System.Text.Encoding encoding;
-                // Maps the stored index of the encoding box to an Encoding. Index 0 and any index
-                // without its own case give Encoding.Default, the system ANSI code page.
+                // Maps each of the 7 entries of the encoding box (0-6) to an Encoding. Index 0 and no
+                // selection give Encoding.Default, the system ANSI code page.
                 switch (this.encodingComboBox.SelectedIndex)
                 {
                     case 0:
@@ -591,10 +592,10 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
                     case 4:
                         encoding = System.Text.Encoding.UTF32;
                         break;
-                    case 7:
+                    case 5:
                         encoding = System.Text.Encoding.UTF7;
                         break;
-                    case 8:
+                    case 6:
                         encoding = System.Text.Encoding.UTF8;
                         break;
                     default:

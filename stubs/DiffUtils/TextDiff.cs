@@ -73,7 +73,8 @@ namespace Menees.DiffUtils
     {
         public static IList<string> GetStringTextLines(string text)
         {
-            return new LineChunker().Chunk(text).ToList();
+            // DiffPlex reads an empty text as no lines, not one empty line.
+            return text.Length == 0 ? new List<string>() : new LineChunker().Chunk(text).ToList();
         }
     }
 }

@@ -170,7 +170,7 @@ namespace Microsoft.SqlServer.Management.Common
         public override int ExecuteNonQuery() => Prepared().ExecuteNonQuery();
         public override object ExecuteScalar() => Prepared().ExecuteScalar();
         protected override DbParameter CreateDbParameter() => new NpgsqlParameter();
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Prepared().ExecuteReader(behavior);
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => new PgDataReader(Prepared().ExecuteReader(behavior));
 
         protected override void Dispose(bool disposing)
         {
@@ -211,6 +211,68 @@ namespace Microsoft.SqlServer.Management.Common
                 sb.Append('"').Append(name.Replace("\"", "\"\"")).Append('"');
             }
             return sb.ToString();
+        }
+    }
+
+    // Reads as SQL Server's reader does: a timestamp with time zone (datetimeoffset) comes back as a DateTimeOffset.
+    internal sealed class PgDataReader : DbDataReader
+    {
+        private readonly NpgsqlDataReader inner;
+
+        internal PgDataReader(NpgsqlDataReader inner)
+        {
+            this.inner = inner;
+        }
+
+        private bool Offset(int i) => inner.GetDataTypeName(i) == "timestamp with time zone";
+        public override Type GetFieldType(int i) => Offset(i) ? typeof(DateTimeOffset) : inner.GetFieldType(i);
+        public override object GetValue(int i) => Offset(i) && !inner.IsDBNull(i) ? inner.GetFieldValue<DateTimeOffset>(i) : inner.GetValue(i);
+        public override object this[int i] => GetValue(i);
+        public override object this[string name] => GetValue(GetOrdinal(name));
+        public override int Depth => inner.Depth;
+        public override int FieldCount => inner.FieldCount;
+        public override bool HasRows => inner.HasRows;
+        public override bool IsClosed => inner.IsClosed;
+        public override int RecordsAffected => inner.RecordsAffected;
+        public override bool GetBoolean(int i) => inner.GetBoolean(i);
+        public override byte GetByte(int i) => inner.GetByte(i);
+        public override long GetBytes(int i, long offset, byte[] buffer, int at, int length) => inner.GetBytes(i, offset, buffer, at, length);
+        public override char GetChar(int i) => inner.GetChar(i);
+        public override long GetChars(int i, long offset, char[] buffer, int at, int length) => inner.GetChars(i, offset, buffer, at, length);
+        public override string GetDataTypeName(int i) => inner.GetDataTypeName(i);
+        public override DateTime GetDateTime(int i) => inner.GetDateTime(i);
+        public override decimal GetDecimal(int i) => inner.GetDecimal(i);
+        public override double GetDouble(int i) => inner.GetDouble(i);
+        public override float GetFloat(int i) => inner.GetFloat(i);
+        public override Guid GetGuid(int i) => inner.GetGuid(i);
+        public override short GetInt16(int i) => inner.GetInt16(i);
+        public override int GetInt32(int i) => inner.GetInt32(i);
+        public override long GetInt64(int i) => inner.GetInt64(i);
+        public override string GetName(int i) => inner.GetName(i);
+        public override int GetOrdinal(string name) => inner.GetOrdinal(name);
+        public override string GetString(int i) => inner.GetString(i);
+        public override bool IsDBNull(int i) => inner.IsDBNull(i);
+        public override bool NextResult() => inner.NextResult();
+        public override bool Read() => inner.Read();
+        public override System.Collections.IEnumerator GetEnumerator() => inner.GetEnumerator();
+
+        public override int GetValues(object[] values)
+        {
+            var count = Math.Min(values.Length, FieldCount);
+            for (var i = 0; i < count; i++)
+            {
+                values[i] = GetValue(i);
+            }
+            return count;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                inner.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

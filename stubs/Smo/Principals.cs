@@ -39,6 +39,8 @@ namespace Microsoft.SqlServer.Management.Smo
 
         public StringCollection Script() => Batch(script);
 
+        internal const string InDatabase = "has_database_privilege(r.oid, current_database(), 'CONNECT')";
+
         // Roles that can log in are logins and users, the others database roles; the predefined pg_* roles are fixed.
         internal static string RoleSql(string where) => "SELECT NULL::text, r.rolname::text, r.rolname LIKE 'pg\\_%' OR r.rolname = 'postgres', "
             + "shobj_description(r.oid, 'pg_authid'), format('ROLE %I', r.rolname), "

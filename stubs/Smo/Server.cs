@@ -136,8 +136,9 @@ namespace Microsoft.SqlServer.Management.Smo
             UserDefinedDataTypes = new UserDefinedDataTypeCollection(() => Query(UserDefinedType.Sql, "d").Select(x => new UserDefinedDataType(this, x)));
             UserDefinedTypes = new UserDefinedTypeCollection(() => Query(UserDefinedType.Sql, "c").Select(x => new UserDefinedType(this, x)));
             Synonyms = new SynonymCollection(() => new Synonym[0]);
-            Users = new UserCollection(() => Query(User.RoleSql("r.rolcanlogin")).Select(x => new User(this, x)));
-            Roles = new DatabaseRoleCollection(() => Query(User.RoleSql("NOT r.rolcanlogin")).Select(x => new DatabaseRole(this, x)));
+            // A database's users and roles are the roles that may connect to it.
+            Users = new UserCollection(() => Query(User.RoleSql("r.rolcanlogin AND " + User.InDatabase)).Select(x => new User(this, x)));
+            Roles = new DatabaseRoleCollection(() => Query(User.RoleSql("NOT r.rolcanlogin AND " + User.InDatabase)).Select(x => new DatabaseRole(this, x)));
         }
 
         public bool IsSystemObject => Sys;
