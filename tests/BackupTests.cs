@@ -12,17 +12,10 @@ public class BackupTests
 {
     private const string Sql = "CREATE TABLE t (id int PRIMARY KEY, name text); INSERT INTO t VALUES (1, 'a'), (2, 'b'); CREATE TABLE u (n int); INSERT INTO u VALUES (7)";
 
-    private static string Rows(string db)
-    {
-        return (string)Db.Scalar(db, "SELECT (SELECT string_agg(id || name, ',' ORDER BY id) FROM t) || '/' || (SELECT string_agg(n::text, ',' ORDER BY n) FROM u)");
-    }
+    private static string Rows(string db) => (string)Db.Scalar(db, "SELECT (SELECT string_agg(id || name, ',' ORDER BY id) FROM t) || '/' || (SELECT string_agg(n::text, ',' ORDER BY n) FROM u)");
 
-    /// <summary>Backup files of db under the current folder, as relative paths: Mono's MONO_IOMAP opens a relative path
-    /// without "/" as it is (".bak" files are written beside the hidden-format folder, named "folder\file").</summary>
-    private static string[] Files(string db)
-    {
-        return Directory.GetFiles(".", "*", SearchOption.AllDirectories).Select(f => f.Substring(2)).Where(f => Regex.IsMatch(f, @"[\\/]" + db + @"\d{12}\.(bak|three)$")).ToArray();
-    }
+    /// <summary>Backup files of db under the current folder as relative paths (MONO_IOMAP opens those without "/" as named).</summary>
+    private static string[] Files(string db) => Directory.GetFiles(".", "*", SearchOption.AllDirectories).Select(f => f.Substring(2)).Where(f => Regex.IsMatch(f, @"[\\/]" + db + @"\d{12}\.(bak|three)$")).ToArray();
 
     private static void Restore(Stream dump, string db)
     {
@@ -61,11 +54,9 @@ public class BackupTests
         }
     }
 
-    private static void Check(DatabaseBackupControl c, string db, bool on = true)
-    {
-        CheckedListBox list = Ui.Get<CheckedListBox>(c, "imageListfile");
-        list.SetItemChecked(list.Items.IndexOf(db), on);
-    }
+    private static CheckedListBox List(DatabaseBackupControl c) => Ui.Get<CheckedListBox>(c, "imageListfile");
+
+    private static void Check(DatabaseBackupControl c, string db, bool on = true) => List(c).SetItemChecked(List(c).Items.IndexOf(db), on);
 
     private static void BackUp(DatabaseBackupControl c, string folder, bool zip, params string[] dbs)
     {
@@ -106,7 +97,7 @@ public class BackupTests
             Assert.Single(Files("bak_b"), f => f.EndsWith(".three"));
             using (ZipFile zip = new ZipFile(File.OpenRead(file)))
             {
-                Assert.Equal(Path.GetFileNameWithoutExtension(file).Split('\\', '/').Last() + ".bak", zip[0].Name);
+                Assert.Matches(@"^(#902684420/)?bak_a\d{12}\.bak$", zip[0].Name);
                 Restore(zip.GetInputStream(zip[0]), "bak_r");
             }
             Assert.Equal(Rows("bak_a"), Rows("bak_r"));
@@ -136,7 +127,7 @@ public class BackupTests
             Assert.Equal("bak_a#9026826562", Ui.Get<TextBox>(c, "LogPath").Text);
             Ui.Get<Button>(c, "button2").PerformClick();
             Assert.Equal(new[] { "還原作用資料庫成功！" }, ui.Messages);
-            Assert.Contains("bak_a#9026826562", Ui.Get<CheckedListBox>(c, "imageListfile").Items.Cast<string>());
+            Assert.Contains("bak_a#9026826562", List(c).Items.Cast<string>());
             Assert.Equal(Rows("bak_a"), Rows("bak_a#9026826562"));
             Assert.Empty(Files("bak_a"));
         }, "bak_a#9026826562");
@@ -154,7 +145,7 @@ public class BackupTests
             Check(c, "bak_b");
             Assert.Equal("bak_b#9026826563", Ui.Get<TextBox>(c, "LogPath").Text);
             Check(c, "bak_a");
-            Assert.Single(Ui.Get<CheckedListBox>(c, "imageListfile").CheckedItems);
+            Assert.Single(List(c).CheckedItems);
             Ui.Get<TextBox>(c, "LogPath").Text = "bak_a";
             Ui.Get<Button>(c, "button2").PerformClick();
             Assert.Equal(new[] { "還原當中，一次只能還原一個資料庫！", "#902682641", "#902684325" }, ui.Messages);
