@@ -10,9 +10,10 @@ out=tests/bin/Debug/net48
 cp 001_part/bin/Debug/net48/Updater.exe "$out/"
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 status=0
+rm -f "$out/results.xml"
 # A window manager (openbox) runs on the virtual display, as on a desktop: without one no window is ever activated.
 (cd "$out" && MONO_IOMAP=all xvfb-run -a sh -c "openbox >/dev/null 2>&1 & sleep 1; mono '$runner' Tests.dll -noshadow -xml results.xml") || status=$?
-python3 - "$out/results.xml" <<'PY'
+python3 - "$out/results.xml" <<'PY' || status=1
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")
 print(f"{a.get('passed')} passed, {int(a.get('failed')) + int(a.get('errors', 0))} failed, {a.get('skipped')} skipped")

@@ -12,6 +12,7 @@ using SQLDog.Global;
 /// </summary>
 internal sealed class Ui : IDisposable
 {
+    private static bool splashShown;
     private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
     private readonly HashSet<Form> seen = new HashSet<Form>();
     private readonly Dictionary<Form, DateTime> shown = new Dictionary<Form, DateTime>();
@@ -62,8 +63,13 @@ internal sealed class Ui : IDisposable
     /// <summary>Program.Main after its start check, up to MainForm, which opens the connection dialog.</summary>
     public MainForm Start(Action<ServerConnectionForm> connect)
     {
-        new SplashForm();
-        SplashForm.StartSplash();
+        // The splash shows once a process, as the program shows it once.
+        if (!splashShown)
+        {
+            new SplashForm();
+            SplashForm.StartSplash();
+            splashShown = true;
+        }
         LicenseValidator.LoadLicense();
         bool licensed = LicenseValidator.VerifyLicense();
         MySettings.Load();

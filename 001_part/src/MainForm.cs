@@ -179,6 +179,8 @@ public sealed partial class MainForm : Form
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(reader);
+                    // Closing the reader closes the response, so that later checks get a connection.
+                    reader.Close();
                     // version.xml is read by position. The document's second child node has three
                     // children, and each one's last child holds a value: the version, the optional
                     // flag and the required flag, in that order. Changing the file layout shifts
