@@ -8,7 +8,6 @@ public class CompareTests
     // (cmp_role may connect to cmp_a only); cmp_c equals cmp_b. The login cmp_login may connect to cmp_b and cmp_c only.
     private static void SchemaDatabases()
     {
-        Npgsql.NpgsqlConnection.ClearAllPools(); // pooled connections to the databases dropped below would be dead
         foreach (string role in new[] { "cmp_role", "cmp_login LOGIN PASSWORD 'cmp_login'" })
             if (Db.Scalar("postgres", "SELECT 1 FROM pg_roles WHERE rolname = '" + role.Split(' ')[0] + "'") == null)
                 Db.Run("postgres", "CREATE ROLE " + role);
@@ -126,7 +125,6 @@ public class CompareTests
     public void DataCompareFillsNewDeletedChangedAndIdenticalRows()
     {
         const string Sql = "CREATE TABLE stock (id int PRIMARY KEY, name text); CREATE TABLE nokey (id int, name text); INSERT INTO nokey VALUES (1, 'a');";
-        Npgsql.NpgsqlConnection.ClearAllPools();
         Db.Create("cmp_ta", Sql + "INSERT INTO stock VALUES (1, 'a'), (2, 'b'), (3, 'c'), (4, 'd')");
         Db.Create("cmp_tb", Sql + "INSERT INTO stock VALUES (2, 'b'), (3, 'C'), (4, 'd'), (5, 'e')");
         using (Ui ui = new Ui())
