@@ -110,7 +110,9 @@ public class BackupTests
         With((ui, c) =>
         {
             BackUp(c, " ", false, "bak_a");
-            Check(c, "bak_a", false);
+            Ui.Get<CheckBox>(c, "chkAll").Checked = true;
+            Assert.Equal(List(c).Items.Cast<string>(), List(c).CheckedItems.Cast<string>());
+            Ui.Get<CheckBox>(c, "chkAll").Checked = false;
             BackUp(c, "backups", false);
             Assert.Equal(new[] { "#902684165", "#902684107" }, ui.Messages);
             Assert.Empty(Files("bak_a"));

@@ -142,7 +142,8 @@ public class CompareTests
             string[] Rows(string grid) => Ui.Get<DataGridView>(cmp, grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + r.Cells[1].Value.ToString()).ToArray();
             Assert.Equal(new[] { "5e" }, Rows("gridNewRows"));
             Assert.Equal(new[] { "1a" }, Rows("gridDeletedRows"));
-            Assert.Equal(new[] { "3C", "3c" }, Rows("gridOriginal").Concat(Rows("gridChanged")).OrderBy(x => x, System.StringComparer.Ordinal));
+            Assert.Equal(new[] { "3c" }, Rows("gridOriginal"));
+            Assert.Equal(new[] { "3C" }, Rows("gridChanged"));
             Assert.Equal(new[] { "2b", "4d" }, Rows("gridIdentical"));
             Assert.Equal(new[] { "Data is different between tables .", "The table to compare does not have a primary key and could not be compared." }, ui.Messages);
         }

@@ -193,6 +193,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         this.chkAll.TabIndex = 37;
         this.chkAll.Text = "全選/取";
         this.chkAll.UseVisualStyleBackColor = true;
+        this.chkAll.CheckedChanged += new EventHandler(this.chkAll_CheckedChanged);
         this.panel13.Dock = DockStyle.Top;
         this.panel13.Location = new Point(3, 136);
         this.panel13.Name = "panel13";
@@ -485,6 +486,18 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         for (int i = 0; i < this.imageListfile.Items.Count; i++)
         {
             this.imageListfile.SetItemChecked(i, false);
+        }
+    }
+
+    private void chkAll_CheckedChanged(object sender, EventArgs e)
+    {
+        // Copy mode takes one database at a time (imageListfile_ItemCheck), so the box only
+        // selects in backup mode.
+        if (!this.radioQuick.Checked)
+            return;
+        for (int i = 0; i < this.imageListfile.Items.Count; i++)
+        {
+            this.imageListfile.SetItemChecked(i, this.chkAll.Checked);
         }
     }
 

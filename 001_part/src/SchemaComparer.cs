@@ -1473,9 +1473,10 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
             foreach (DataRow dataOriginal in newGridFinalCambios_Original.Rows)
             {
                 // Takes the first child only, which relies on both Modified tables holding the
-                // same keys.
+                // same keys. A merged row holds the other side's values, so the child row carries
+                // the source's values and goes first, to the left grid.
                 DataRow dataChanges = dataOriginal.GetChildRows(dataSet.Relations[0])[0];
-                CompareRowValues(dataOriginal, dataChanges);
+                CompareRowValues(dataChanges, dataOriginal);
             }
         }
 
