@@ -9,20 +9,20 @@ namespace SQLDog.DataGenerator.FieldTypes
 {
     /// <summary>
     /// Editor for one integer column: whole numbers from a minimum to a maximum, both kept inside
-    /// the range of the column's type.
+    /// the range of the column's type. StringFieldControl builds on it for the other numbers.
     /// </summary>
-    public sealed class ColumnValueEditor : UserControl, IValueEditor
+    public class ColumnValueEditor : UserControl, IValueEditor
     {
         private Panel headerPanel;
         private Label headerLabel;
-        private CheckBox nullableCheckBox;
-        private CheckBox uniqueCheckBox;
+        protected CheckBox nullableCheckBox;
+        protected CheckBox uniqueCheckBox;
         private Label minLabel;
         private Label maxLabel;
-        private NumericUpDown minUpDown;
-        private NumericUpDown maxUpDown;
+        protected NumericUpDown minUpDown;
+        protected NumericUpDown maxUpDown;
         private Column column;
-        private List<string> usedValues = new List<string>();
+        protected List<string> usedValues = new List<string>();
 
         public ColumnValueEditor(Column column)
         {
@@ -38,7 +38,7 @@ namespace SQLDog.DataGenerator.FieldTypes
             this.nullableCheckBox.Enabled = column.Nullable;
         }
 
-        public object GetValue(RandomValueGenerator generator, string dbName)
+        public virtual object GetValue(RandomValueGenerator generator, string dbName)
         {
             if (this.minUpDown.Value > this.maxUpDown.Value)
             {
