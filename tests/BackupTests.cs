@@ -72,6 +72,8 @@ public class BackupTests
     {
         With((ui, c) =>
         {
+            // A second click while the backup runs starts no second backup.
+            c.BeginInvoke((Action)(() => Ui.Get<Button>(c, "button1").PerformClick()));
             BackUp(c, "backups", false, "bak_a", "bak_b");
             Assert.Equal(new[] { "#902684386" }, ui.Messages);
             foreach (string db in new[] { "bak_a", "bak_b" })

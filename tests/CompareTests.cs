@@ -124,14 +124,16 @@ public class CompareTests
     [Fact]
     public void DataCompareFillsNewDeletedChangedAndIdenticalRows()
     {
-        const string Sql = "CREATE TABLE stock (id int PRIMARY KEY, name text); CREATE TABLE nokey (id int, name text); INSERT INTO nokey VALUES (1, 'a');";
+        const string Sql = "CREATE TABLE stock (id int PRIMARY KEY, name text); CREATE TABLE nokey (id int, name text); INSERT INTO nokey VALUES (1, 'a');"
+            + "CREATE TABLE same (id int PRIMARY KEY); INSERT INTO same VALUES (1);";
         Db.Create("cmp_ta", Sql + "INSERT INTO stock VALUES (1, 'a'), (2, 'b'), (3, 'c'), (4, 'd')");
         Db.Create("cmp_tb", Sql + "INSERT INTO stock VALUES (2, 'b'), (3, 'C'), (4, 'd'), (5, 'e')");
         using (Ui ui = new Ui())
         {
             SchemaComparer cmp = Open(ui, "sqldog");
             Ui.Get<RadioButton>(cmp, "rbTable").Checked = true;
-            foreach (string table in new[] { "stock", "nokey" })
+            // The Identical tab is not the one shown, yet equal tables are reported equal.
+            foreach (string table in new[] { "same", "stock", "nokey" })
             {
                 Ui.Get<ComboBox>(cmp, "cboSourceDatabase").SelectedItem = "cmp_ta";
                 Ui.Get<ComboBox>(cmp, "cboTargetDatabase").SelectedItem = "cmp_tb";
@@ -145,7 +147,7 @@ public class CompareTests
             Assert.Equal(new[] { "3c" }, Rows("gridOriginal"));
             Assert.Equal(new[] { "3C" }, Rows("gridChanged"));
             Assert.Equal(new[] { "2b", "4d" }, Rows("gridIdentical"));
-            Assert.Equal(new[] { "Data is different between tables .", "The table to compare does not have a primary key and could not be compared." }, ui.Messages);
+            Assert.Equal(new[] { "Data on the tables is equal.", "Data is different between tables .", "The table to compare does not have a primary key and could not be compared." }, ui.Messages);
         }
     }
 }

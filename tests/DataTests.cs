@@ -46,7 +46,10 @@ public class DataTests
             Ui.Get<CheckBox>(views, "chkSelectAll").Checked = true;
             Assert.Equal(5, fields.CheckedItems.Count);
             Assert.Equal("Row 3 of 3|", Script(ui, views, ""));
+            // A table picked while the script is built waits until it is done.
+            views.BeginInvoke((Action)(() => Ui.Get<ComboBox>(views, "cbxTableList").SelectedIndex = 0));
             Assert.Equal("Row 1 of 1|", Script(ui, views, "price > 1"));
+            Assert.True(Ui.Wait(() => Ui.Get<ComboBox>(views, "cbxTableList").SelectedIndex == 0));
         }
     }
 
@@ -123,6 +126,10 @@ public class DataTests
                 id.ClearControl();
                 Assert.NotNull(id.GetValue(random, "dtdata"));
 
+                // The range's top unit is reached: 1 to 3 gives values above 2 too.
+                Ui.Get<NumericUpDown>(editors["price"], "minUpDown").Value = 1;
+                Ui.Get<NumericUpDown>(editors["price"], "maxUpDown").Value = 3;
+                Assert.Contains(Enumerable.Range(0, 100).Select(i => editors["price"].GetValue(random, "dtdata")), v => v != null && double.Parse((string)v) > 2);
                 Ui.Get<NumericUpDown>(editors["price"], "minUpDown").Value = 100;
                 Assert.Throws<Exception>(() => editors["price"].GetValue(random, "dtdata"));
                 Ui.Get<DateTimePicker>(editors["born"], "dtpFrom").Value = DateTime.Now.AddDays(200);

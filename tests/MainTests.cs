@@ -74,6 +74,10 @@ public class MainTests
             Ui.Get<ToolStripItem>(main, "tsPlay").PerformClick();
             Assert.True(Ui.Get<Panel>(main, "pnlDBCompare").Controls.OfType<SearchResultsView>().Single().Visible);
             Assert.False(Ui.Open<DataGeneratorPanel3>(main, "AllObjects").Parent.Controls.OfType<SearchResultsView>().Single().Visible);
+            // The hidden merge and connect buttons name no workspace: no error, no new workspace.
+            Ui.Call(main, "tsMerge_Click", null, EventArgs.Empty);
+            Ui.Call(main, "tsConn_Click", null, EventArgs.Empty);
+            Assert.Equal(7, Ui.Get<Panel>(main, "pnlDBCompare").Controls.Count);
         }
     }
 

@@ -6,10 +6,10 @@ using Xunit;
 public class SearchTests
 {
     /// <summary>Runs a search in the "AllObjects" workspace for word over the database dtsearch; answers "name|kind|database|table" rows.</summary>
-    private static string[] Search(Ui ui, DataGeneratorPanel3 panel, string word, bool exact, bool kinds = true)
+    private static string[] Search(Ui ui, DataGeneratorPanel3 panel, string word, bool exact, bool kinds = true, int kind = 0)
     {
         for (int i = 1; i <= 13; i++)
-            Ui.Get<CheckBox>(panel, "checkBox" + i).Checked = kinds;
+            Ui.Get<CheckBox>(panel, "checkBox" + i).Checked = kinds || i == kind;
         Ui.Get<CheckBox>(panel, "checkBox14").Checked = exact;
         Ui.Get<CheckBox>(panel, "checkBox15").Checked = false;
         CheckedListBox databases = Ui.Get<CheckedListBox>(panel, "objectsListBox");
@@ -26,7 +26,7 @@ public class SearchTests
     public void SearchListsMatchingTablesColumnsRolesUsersAndLogins()
     {
         Db.Run("postgres", "DROP ROLE IF EXISTS dtkite; DROP ROLE IF EXISTS dtkite_login; CREATE ROLE dtkite NOLOGIN; CREATE ROLE dtkite_login LOGIN");
-        Db.Create("dtsearch", "CREATE TABLE dtkite (id int PRIMARY KEY, dtkite_note text); CREATE TABLE dtkite_log (id int); CREATE TABLE other (dtkite int, name text)");
+        Db.Create("dtsearch", "CREATE TABLE dtkite (id int PRIMARY KEY, dtkite_note text); CREATE TABLE dtkite_log (id int); CREATE TABLE other (dtkite int, name text); CREATE TABLE amounts (n numeric(8,2))");
         using (Ui ui = new Ui())
         {
             MainForm main = ui.Start(Ui.Connect());
@@ -42,6 +42,9 @@ public class SearchTests
             Assert.Equal(new[] { "Enter the text to search for." }, ui.Messages);
             Assert.Equal(3, Ui.Get<ListView>(panel, "itemsListView").Items.Count);
             Assert.Empty(Search(ui, panel, "dtkite", false, false));
+            // "1.5" also reads as a date, and is still searched in the decimal column (box 5, table content): its
+            // query is a hidden string, so the server refuses it and the table is listed as an error.
+            Assert.Contains("|ErrorContentTable|dtsearch|amounts", Search(ui, panel, "1.5", false, false, 5));
         }
     }
 }

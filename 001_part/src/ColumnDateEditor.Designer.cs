@@ -89,9 +89,9 @@ public sealed class ColumnDateEditor : UserControl, IValueEditor
 			if (this.rbRange.Checked)
 			{
 				if (Convert.ToDateTime(oColumnValue) > this.dtpTo.Value)
-					throw new Exception(ResourceStrings.Get(902666686) + Convert.ToInt64(oColumnValue).ToString() + ResourceStrings.Get(902666717));
+					throw new Exception(ResourceStrings.Get(902666686) + oColumnValue.ToString() + ResourceStrings.Get(902666717));
 				if (Convert.ToDateTime(oColumnValue) < this.dtpFrom.Value)
-					throw new Exception(ResourceStrings.Get(902667000) + Convert.ToInt64(oColumnValue).ToString() + ResourceStrings.Get(902666717));
+					throw new Exception(ResourceStrings.Get(902667000) + oColumnValue.ToString() + ResourceStrings.Get(902666717));
 				if (this.CurColumn.DataType.SqlDataType == SqlDataType.Time && oColumnValue != null)
 					oColumnValue = (object)Convert.ToDateTime(oColumnValue).TimeOfDay;
 				return oColumnValue;

@@ -319,6 +319,7 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
         this.listComboBox.Name = ResourceStrings.aek(902668196);
         this.listComboBox.Size = new Size(233, 21);
         this.listComboBox.TabIndex = 204;
+        this.listComboBox.SelectedIndexChanged += new EventHandler(this.listComboBox_SelectedIndexChanged);
         // listRadioButton
         this.listRadioButton.AutoSize = true;
         this.listRadioButton.Location = new Point(12, 294);
@@ -572,9 +573,11 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
             this.editListLinkLabel.Enabled = false;
             SqlHelpers.ShowError(ex.Message);
         }
-        // Runs even after an error, leaving the placeholder selected; an empty list with no
-        // placeholder item would make this throw.
-        this.listComboBox.SelectedIndex = 0;
+        // Runs even after an error, leaving the placeholder selected when there is one.
+        if (this.listComboBox.Items.Count > 0)
+        {
+            this.listComboBox.SelectedIndex = 0;
+        }
     }
 
     private void editListLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -585,7 +588,7 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
         {
             try
             {
-                Process.Start(ResourceStrings.aek(902666903), this.listFiles[this.listComboBox.SelectedIndex - 1]);
+                Process.Start(ResourceStrings.aek(902666903), "\"" + this.listFiles[this.listComboBox.SelectedIndex - 1] + "\"");
             }
             catch (Exception ex)
             {
@@ -597,6 +600,12 @@ public sealed class ColumnValueEditor2 : UserControl, IValueEditor
     private void reloadListLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         // Forces the selected list file to be reread on the next generated value.
+        this.listContent = string.Empty;
+    }
+
+    private void listComboBox_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        // Another list file is read afresh on the next generated value.
         this.listContent = string.Empty;
     }
 }

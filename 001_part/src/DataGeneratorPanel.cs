@@ -116,10 +116,10 @@ public sealed class DataGeneratorPanel : System.Windows.Forms.UserControl, IData
 
 		Table table = SqlHelpers.GetPrimaryServer().Databases[cbxDatabaseList.Text].Tables[cbxTableList.Text];
 		lblProg.Text = Menees.Resources.GetString("ShowGenerating");
-		// Lets the label repaint before the query blocks the UI thread. The per-row DoEvents below
-		// does the same for progress, and it can also let other input events run while the script
-		// is being built.
-		Application.DoEvents();
+		// Repaints the label before the query blocks the UI thread, as the per-row refresh below
+		// does for progress. No input runs while the script is being built, so the lists it reads
+		// stay as they are.
+		lblProg.Refresh();
 		StringBuilder strCols = new StringBuilder();
 		foreach (Object col in this.chkListFields.CheckedItems)
 		{
@@ -210,7 +210,7 @@ public sealed class DataGeneratorPanel : System.Windows.Forms.UserControl, IData
 			columnList.Remove(columnList.Length - 1, 1);
 			columnList.AppendLine(")");
 			lblProg.Text = Menees.Resources.GetString("Gen_Progress_Head") + count + Menees.Resources.GetString("Gen_Progress_Separator") + rowCount.ToString();
-			Application.DoEvents();
+			lblProg.Refresh();
 		}
 
 		// Any value that formats to an empty string leaves "(," at the start of a row, and this

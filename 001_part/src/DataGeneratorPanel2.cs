@@ -781,6 +781,7 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
                     }
                     catch (Exception ex)
                     {
+                        nRow--;
                         i = Play;
                         sThereWasAndError = rListItem;
                         nScriptErrorMessage = ex.Message;
@@ -811,6 +812,7 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
                     }
                     catch (Exception ex)
                     {
+                        nRow--;
                         i = Play;
                         nScriptErrorMessage = field.CurColumn.Name + ResourceStrings.aek(902683431) + ex.Message;
                         break;

@@ -389,6 +389,8 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
                 }
                 this.tbOut.Text = string.Empty;
                 this.Cursor = Cursors.WaitCursor;
+                // Off while the backup runs: the progress updates let clicks through.
+                this.button1.Enabled = false;
                 this.pWork.Visible = true;
                 this.button1.Text = ResourceStrings.aek(902684143);
                 SqlHelpers.AppendLog(this.tbOut, ResourceStrings.aek(902683920));
@@ -422,6 +424,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
                     }
                 }
                 this.button1.Text = "結束備份";
+                this.button1.Enabled = true;
                 this.Cursor = Cursors.Default;
                 this.pbPer.Value = 0;
                 SqlHelpers.AppendLog(this.tbOut, string.Format(ResourceStrings.aek(902683916)));
@@ -444,6 +447,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
         catch (Exception exception)
         {
             this.button1.Text = "結束備份";
+            this.button1.Enabled = true;
             this.Cursor = Cursors.Default;
             this.pbPer.Value = 0;
             SqlHelpers.AppendLog(this.tbOut, string.Format(ResourceStrings.aek(902683916)));
@@ -669,6 +673,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
             return;
         }
         bool flag = false;
+        this.button2.Enabled = false;
         string dbName = this.imageListfile.CheckedItems[0].ToString();
         SqlHelpers.AppendLog(this.tbOut, string.Format(ResourceStrings.aek(902683916)));
         SqlHelpers.AppendLog(this.tbOut, string.Format(ResourceStrings.aek(902683989), dbName));
@@ -699,6 +704,7 @@ public sealed class DatabaseBackupControl : UserControl, IDataGeneratorView
             SqlHelpers.AppendLog(this.tbOut, string.Format(ResourceStrings.aek(902684310), message));
         }
         this.button1.Text = "結束備份";
+        this.button2.Enabled = true;
         this.Cursor = Cursors.Default;
         this.pbPer.Value = 0;
         SqlHelpers.AppendLog(this.tbOut, string.Format(ResourceStrings.aek(902683916)));

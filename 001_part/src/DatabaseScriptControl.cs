@@ -1356,7 +1356,7 @@ public sealed class DatabaseScriptControl : System.Windows.Forms.UserControl, ID
     {
         try
         {
-            System.Diagnostics.Process.Start(ResourceStrings.GetString(902666903), this.templateFiles[this.templateComboBox.SelectedIndex]);
+            System.Diagnostics.Process.Start(ResourceStrings.GetString(902666903), "\"" + this.templateFiles[this.templateComboBox.SelectedIndex] + "\"");
         }
         catch (System.Exception exception)
         {

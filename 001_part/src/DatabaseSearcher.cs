@@ -34,28 +34,24 @@ internal static class DatabaseSearcher
                 TimeSpan timeOfDay = new TimeSpan();
                 bool isLong = false;
                 bool isDouble = false;
-                // Date parsing is tried first. Text that parses as a date is never tried as a
-                // number, so only the time and date column branches can run for it.
+                // Text is tried both as a date and as a number: "1.5" parses as both, and is then
+                // searched in date, time and number columns.
                 bool isDate = DateTime.TryParse(searchText, out dateValue);
+                isLong = long.TryParse(searchText, out longValue);
+                // A value can parse as both long and double, for example "42". It is then
+                // tried against both integer and decimal columns.
+                isDouble = double.TryParse(searchText, out doubleValue);
 
-                // If it's a valid datetime value, capture the time of day in case we need to look for times
-                if (!isDate)
+                if (isDouble)
                 {
-                    isLong = long.TryParse(searchText, out longValue);
-                    // A value can parse as both long and double, for example "42". It is then
-                    // tried against both integer and decimal columns.
-                    isDouble = double.TryParse(searchText, out doubleValue);
-
-                    if (isDouble)
-                    {
-                        // Only numeric text is rewritten, through a resource substitution, before
-                        // it is placed in the decimal queries and used for highlighting. Text
-                        // columns still get this rewritten form, because searchText itself is
-                        // reassigned.
-                        searchText = searchText.Replace(ResourceStrings.aek(902668566), ResourceStrings.aek(902668558));
-                    }
+                    // Only numeric text is rewritten, through a resource substitution, before
+                    // it is placed in the decimal queries and used for highlighting. Text
+                    // columns still get this rewritten form, because searchText itself is
+                    // reassigned.
+                    searchText = searchText.Replace(ResourceStrings.aek(902668566), ResourceStrings.aek(902668558));
                 }
-                else
+                // If it's a valid datetime value, capture the time of day in case we need to look for times
+                if (isDate)
                 {
                     // Kept so that the conversion error for time columns can show the time part
                     // that was tried.
@@ -221,8 +217,9 @@ internal static class DatabaseSearcher
                                                 queryResult.TableName = table.Name;
                                             }
                                         }
-                                        catch (SqlException)
+                                        catch (SqlException sqlException)
                                         {
+                                            SqlHelpers.ShowError(sqlException.Message);
                                         }
                                     }
                                     break;

@@ -126,6 +126,11 @@ public sealed partial class MainForm : Form
                 case "Views":
                     wsp = new DataGeneratorPanel();
                     break;
+
+                default:
+                    // The merge and connect buttons name no workspace, so none is made.
+                    SqlHelpers.ParentForm.Cursor = Cursors.Default;
+                    return;
             }
 
             // The tag is stored so that a later call with the same pointType finds this instance

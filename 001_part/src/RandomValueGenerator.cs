@@ -103,10 +103,10 @@ public sealed class RandomValueGenerator
             {
                 throw new ValueGenerationException(string.Empty);
             }
-            // Next(minValue, maxValue - 1) gives minValue to maxValue - 2, and adding NextDouble
-            // keeps the sum below maxValue - 1. Example: min 1, max 10, decimals 2 gives integer 8
-            // + 0.37 = "8.37". Rounding can reach maxValue - 1. The text uses the current culture.
-            value = Math.Round((Convert.ToDouble(this.random.Next(minValue, maxValue - 1)) + this.random.NextDouble()), decimals).ToString();
+            // Next(minValue, maxValue) gives minValue to maxValue - 1, and adding NextDouble
+            // keeps the sum below maxValue. Example: min 1, max 10, decimals 2 gives integer 8
+            // + 0.37 = "8.37". Rounding can reach maxValue. The text uses the current culture.
+            value = Math.Round((Convert.ToDouble(this.random.Next(minValue, maxValue)) + this.random.NextDouble()), decimals).ToString();
             if (unique)
             {
                 if (!usedValues.Contains(value))

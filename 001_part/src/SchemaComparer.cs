@@ -310,8 +310,8 @@ public sealed class SchemaComparer : System.Windows.Forms.UserControl, IDataGene
                 SqlHelpers.ParentForm.Cursor = Cursors.Default;
                 lblStatus.Text = string.Empty;
                 // The data counts as equal only when both sides have the same row count and every
-                // source row landed in the identical grid.
-                if (sourceData.Rows.Count != targetData.Rows.Count || gridIdentical.Rows.Count != sourceData.Rows.Count)
+                // source row landed in the identical rows, whether or not their grid is shown.
+                if (sourceData.Rows.Count != targetData.Rows.Count || DataTableResultadoC.Rows.Count != sourceData.Rows.Count)
                     SqlHelpers.ShowInfo("Data is different between tables .");
                 else
                     SqlHelpers.ShowInfo("Data on the tables is equal.");
