@@ -63,6 +63,11 @@ internal sealed class Ui : IDisposable
     /// <summary>Program.Main after its start check, up to MainForm, which opens the connection dialog.</summary>
     public MainForm Start(Action<ServerConnectionForm> connect)
     {
+        // Mono's engineless WebBrowser: a browser finalized late (such as one in an earlier test's closed
+        // dialog) marks the engine uninitialised, and a browser made just before is then left without
+        // navigation, so the connection dialog's disabling of the main window throws. Old ones go first.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         // The splash shows once a process, as the program shows it once.
         if (!splashShown)
         {
