@@ -680,6 +680,8 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
         try
         {
             SqlHelpers.ParentForm.Cursor = Cursors.WaitCursor;
+            // Off while rows are generated: the per-row DoEvents lets clicks through.
+            this.btnStart.Enabled = false;
             this.wbScript.DocumentText = string.Empty;
             RandomValueGenerator pTrGenerator = new RandomValueGenerator();
             StringBuilder pInsert = new StringBuilder();
@@ -896,6 +898,7 @@ public sealed class DataGeneratorPanel2 : UserControl, IDataGeneratorView
             SqlHelpers.ParentForm.Cursor = Cursors.Default;
             SqlHelpers.ShowError(e1.StackTrace);
         }
+        this.btnStart.Enabled = true;
         // Runs after the try block, so the highlighted column is refreshed even after an error; it
         // assumes a column is selected in the list.
         string nCurColumnName = this.cbTablesReflection.SelectedItem.ToString();
